@@ -1,0 +1,6 @@
+namespace ALL
+{
+	public static class ENLACER
+	{
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TEXTURES_Script : MonoBehaviour {
+
+	public TEXTURES_Script () {
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MESHES_Script: MonoBehaviour{
+	
+	public MESHES_Script(){
+	}
+}

@@ -1,0 +1,4 @@
+using UnityEngine;
+using ALL;
+
+public class AsignadorDeBisturi : MonoBehaviour { }

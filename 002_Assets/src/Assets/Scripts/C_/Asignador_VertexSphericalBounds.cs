@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Asignador_VertexSphericalBounds : MonoBehaviour { }

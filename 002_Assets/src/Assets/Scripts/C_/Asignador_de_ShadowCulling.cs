@@ -1,0 +1,4 @@
+using UnityEngine;
+using ALL;
+
+public class Asignador_de_ShadowCulling : MonoBehaviour { }

@@ -1,0 +1,373 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+
+using ALL;
+using ALL.GUI_lib;
+using ALL.FOLDERS_lib;
+using ALL.PAGES_lib;
+using ALL.GALLERY_lib;
+using ALL.TASK_lib;
+using ALL.EDITOR_lib;
+using ALL.TEXTURE_lib;
+using ALL.LOBJ_lib;
+using ALL.VBUFF_lib;
+
+public partial class GUI_BOOK : MonoBehaviour {
+	
+	
+	public ALL.GUI_lib.ThumbsGallery GUI_FOLDERthumbs;
+	
+	public Texture2D gui_addfolder;
+	public Texture2D gui_addpag;
+	public Texture2D gui_folderUP;
+	public Texture2D gui_movepag;
+	
+	
+	public DragHelper DH_Book;
+	
+	public GUIStyle PagStyle;
+	public GUIStyle Prepare_ToggleStyle;
+	public GUIStyle Prepare_PercentStyle;
+	
+	public Texture2D TX_DataUnprepared;
+	public Texture2D TX_DataPreparing;
+	public Texture2D TX_DataPrepared;
+	public Texture2D TX_DataPreparation;
+	
+	public GUIStyle BP_OpenButt;
+	public GUIStyle BP_Advise;
+	public bool BP_ShowOpenButt;
+	public GUIStyle BP_QueEsEsto;
+	public GUIStyle BP_LevelButton;
+	public GUIStyle BP_Launch;
+	public float BP_Level;
+	public float BP_PERCENT;
+	public bool BP_preparing;
+	
+	public float TimeWithoutInteraction;
+	public bool preparing;
+	public float PercentPrepared;
+	public PreparationItem[] PIs;
+	
+	private ALL.FOLDERS_lib.ATLAS_FolderOfPags FolderToEdit;
+	public bool ReemplazarPagina;
+	public Vector2 MovingPagViewVector;
+	public Vector2 MovingPagPos;
+	
+	public ALL.PAGES_lib.ATLAS_Pag BackUp;
+	public ALL.FOLDERS_lib.ATLAS_FolderOfPags BackUp_lastFolder;
+	public ALL.FOLDERS_lib.ATLAS_FolderOfPags BackUp_newFolder;
+	public string BackUp_newFolder_PATH;
+	
+	
+	public void Awake(){
+		GUI_CONTROLLER = GetComponent<GUI_CONTROLLER>();
+		
+		GUI_INFO = GetComponent<GUI_INFORMACION>();
+		GUI_TOOLS = GetComponent<GUI_TOOLS>();
+		AccionActual = Camera.main.GetComponent(typeof(AccionActual)) as AccionActual;
+		
+		DeserializadorScript = GameObject.Find("TempInto").GetComponent(typeof(Deserializador_Script)) as Deserializador_Script;
+		Viewmode_script = Camera.main.GetComponent(typeof(ViewMODE_Script)) as ViewMODE_Script;
+		
+		LABELS_script = GameObject.Find("GUIS").GetComponent(typeof(LABELS_Script)) as LABELS_Script;
+		
+
+		PAGE_script = GameObject.Find("Pagina") .GetComponent(typeof(PAGES_Script)) as PAGES_Script;
+		HOME_script = GameObject.Find("Pagina") .GetComponent(typeof(HOME_Script)) as HOME_Script;
+		FOLDER_script = GameObject.Find("Carpetas").GetComponent(typeof(FOLDERS_Script)) as FOLDERS_Script;
+		WELOME_script = GameObject.Find("Notebook").GetComponent(typeof(WELCOME_Script)) as WELCOME_Script;
+		COMPS_script = GameObject.Find("Carpetas").GetComponent(typeof(COMPS_Script)) as COMPS_Script;
+		
+		
+		
+		TIMER_script = GameObject.Find("Pointer").GetComponent(typeof(TIMER_Script)) as TIMER_Script;
+		
+	}
+	public GUI_BOOK()
+	{
+		DH_Book = new DragHelper();
+
+		GUI_AREA_X = 160;
+		GUI_AREA_Y = 180;
+		GUI_COLS = (int)Mathf.Floor(3);
+		GUI_ITEM_DIM = new Vector2(130,180);
+		areas = new Rect(0,0, 0,0);
+		
+		PagStyle = new GUIStyle();
+		
+
+		Prepare_ToggleStyle = new GUIStyle();
+		Prepare_PercentStyle = new GUIStyle();
+		
+		
+		
+		
+		SPAmax = new string[500];
+		
+		
+		PreparationItem_Thresehold=3;
+		PIs = new PreparationItem[200];
+		ReemplazarPagina = true;
+		
+	}
+	
+	
+	
+	
+	public void Make_CONTENTS(Rect WindowRect){
+		GUI_COLS = (int)Mathf.Floor ( ( DH_Book.RECT_int.width  - 20) / GUI_ITEM_DIM.x );
+		GUI_COLS = Mathf.Max(1,GUI_COLS);
+		GUI_ITEM_W = WindowRect.width - 20 - GUI_COLS * GUI_ITEM_DIM.x;
+		
+		//////////////////////////////////
+		if(GUI_CONTROLLER.GetCurrentStep() == GUIStep.Waiting)
+			Make_WAITING(WindowRect);
+		//////////////////////////////////
+		if(GUI_CONTROLLER.GetCurrentStep() == GUIStep.LoadingBook)
+			Make_LOADINGBOOK(WindowRect);
+		//////////////////////////////////
+		if(GUI_CONTROLLER.GetCurrentStep() == GUIStep.Folder)
+			Make_FOLDER(WindowRect);
+		//////////////////////////////////
+		if(GUI_CONTROLLER.GetCurrentStep() == GUIStep.FolderEditable)
+			Make_FOLDER_EDITABLE(WindowRect);
+		//////////////////////////////////
+		if(GUI_CONTROLLER.GetCurrentStep() == GUIStep.EditingFolder)
+			Make_EDITINGFOLDER(WindowRect);
+		//////////////////////////////////
+		if(GUI_CONTROLLER.GetCurrentStep() == GUIStep.MoveFromSlot)
+			Make_MOVINGPAG(WindowRect);
+		//////////////////////////////////
+		if(GUI_CONTROLLER.GetCurrentStep() == GUIStep.SavingPag)
+			Make_SAVINGPAG(WindowRect);
+		//////////////////////////////////
+		if(GUI_CONTROLLER.GetCurrentStep() == GUIStep.BookPreparation)
+			Make_BOOKPREPARATION(WindowRect);
+		//////////////////////////////////
+	}
+	
+	public void Make_BOOKPREPARATION(Rect WindowRect){
+		if(!BP_preparing){
+			if(GUI.Button(new Rect(5,5,32,32), GUI_CONTROLLER.GG.gui_prev, GUI_CONTROLLER.TransparentBut)
+				|| (Input.GetKeyUp(KeyCode.Escape) && GUI_CONTROLLER.GUI_KEYBOARD_Script.ListenESC)){
+				GUI_CONTROLLER.SetCurrentStep(GUIStep.Folder);
+				GUI_CONTROLLER.GUI_BAR_Script.CheckVisibilities();
+				GUI_CONTROLLER.GUI_KEYBOARD_Script.ListenESC = false;
+			}
+		}
+		GUI.Label (new Rect(40,5,WindowRect.width - 100,30), GV.TRANS.ATArr[561].val, label_simple);
+		if(GUI.Button(new Rect((WindowRect.width/2) - 175.00f,70,350,40), GV.TRANS.ATArr[562].val, BP_QueEsEsto)){
+			GUI_CONTROLLER.GUI_FLASH_Script.FH.Clear(); GUI_CONTROLLER.GUI_FLASH_Script.SpaceTime_Counter=0;
+			GUI_CONTROLLER.GUI_FLASH_Script.FH.AddMsg(new FlashMsg( GV.TRANS.ATArr[563].val, 30 , flashtype.inf, 0.0f,0.5f));
+		}
+		
+		
+		if(!BP_preparing){
+			if(GUI.Button(new Rect(WindowRect.width/2 - 70 - 140,130,140,40), GV.TRANS.ATArr[572].val, BP_Launch)) {
+				StartCoroutine(PrepareBook(DataPreparation.All, 0));
+			}
+			GUI.Label (new Rect(WindowRect.width / 2 - 70 - 140,180,140,200), GV.TRANS.ATArr[565].val, BP_LevelButton);
+			
+			if(GUI.Button(new Rect(WindowRect.width/2 - 70,130,140,40), GV.TRANS.ATArr[573].val, BP_Launch)) {
+				StartCoroutine(PrepareBook(DataPreparation.Photo, 0.1f));
+			}
+			GUI.Label (new Rect(WindowRect.width / 2 - 70,180,140,200), GV.TRANS.ATArr[566].val, BP_LevelButton);
+
+			if(GUI.Button(new Rect(WindowRect.width/2 + 70,130,140,40), GV.TRANS.ATArr[574].val, BP_Launch)) {
+				StartCoroutine(PrepareBook(DataPreparation.Photo, 0));
+			}
+			GUI.Label (new Rect(WindowRect.width / 2 + 70,180,140,200), GV.TRANS.ATArr[567].val,BP_LevelButton);
+			return;
+		}
+		
+		
+		GUI.Button (new Rect(WindowRect.width/2 - 100,130,200,40), 
+			(Mathf.Round(BP_PERCENT*100)).ToString() +" % ",BP_Launch);
+		
+		if(GV.ENLACER.Descargas_Actuales > 0) GUI_CONTROLLER.CreateDownloader(new Rect(WindowRect.width/2 - 100 + 10, 140,20 ,20 ) );
+		else GUI_CONTROLLER.CreateTimer(new Rect(WindowRect.width/2 - 100 + 10, 140,20 ,20) );
+	}
+	
+	public System.Collections.IEnumerator PrepareBook(DataPreparation DPrep, float percentil)
+	{
+		
+		GUI_CONTROLLER.AlreadyPrepared = CheckIfFolderHasBeenPreparedBefore(
+			GV.BOOK.FOLDER_Abstract_Manager.Check_ACTUAL_FOLDER()
+		);
+		
+		if(GUI_CONTROLLER.AlreadyPrepared&& (DPrep == DataPreparation.All) ){
+			GUI_CONTROLLER.SetCurrentStep(GUI_CONTROLLER.NextStep); yield break;
+		}
+		
+		BP_PERCENT=0;
+		BP_preparing = true;
+		
+		ATLAS_FolderOfPags FolderToPrepare = DPrep == DataPreparation.All ? GV.BOOK.FOLDER_Abstract_Manager.Check_ACTUAL_FOLDER() : PAGES_Script.NuevoPag;
+		yield return StartCoroutine( ExtractPreparableItems(FolderToPrepare));
+		
+		DataPreparationPercentil = percentil;
+		
+		int CountPreparationItemType;
+		CountPreparationItemType = PIs.Count(pi=>{
+			
+			if(( (pi.PrepType == DataPreparation.All) && (DPrep != DataPreparation.All)) || ((pi.PrepType != DataPreparation.All) && (DPrep == DataPreparation.All))) return false;
+			else return true;
+			
+		});
+		if(CountPreparationItemType <1 ) {
+			GUI_CONTROLLER.SetCurrentStep(GUIStep.PAGE); yield break;
+		}
+		
+		if(DPrep == DataPreparation.All){
+			if(ALL.GV.ENLACER.Descargas_Actuales <= 0){
+				GUI_CONTROLLER.AlreadyPrepared = true;
+				GUI_CONTROLLER.AlreadyPreparedDATE = System.DateTime.Now.ToString();
+				
+				string id = PAGES_Script.CarpetaActual.Split(GUI_CONTROLLER.BOOK_ID_SUFFIX.ToCharArray()).Last().Replace("/","");
+				PlayerPrefs.SetString(GUI_CONTROLLER.AlreadyPreparedDATEGG+id, GUI_CONTROLLER.AlreadyPrepared.ToString()+GUI_CONTROLLER.AlreadyPreparedDATE.ToString());
+				GUI_CONTROLLER.SetCurrentStep(GUIStep.PAGE); yield break;
+			}
+			
+		}
+		
+		
+		
+		GUI_CONTROLLER.RECTmodalWindow.height = BP_PreparingMSGHEIGHT_XPREPARING + PreparationItem_Thresehold*BP_PreparingMSGHEIGHT_XPREPARINGITEM;
+		GUI_CONTROLLER.SetCurrentStep(GUIStep.BookPreparation); yield break;
+	}
+	
+	public bool CheckIfFolderHasBeenPreparedBefore(ALL.FOLDERS_lib.ATLAS_FolderOfPags AF){
+		if(PlayerPrefs.HasKey(GUI_CONTROLLER.AlreadyPreparedDATEGG + AF.Name)){
+			string ReadKey = PlayerPrefs.GetString(GUI_CONTROLLER.AlreadyPreparedDATEGG + AF.Name);
+			if(ReadKey != string.Empty){
+				System.DateTime readD = System.DateTime.Now.AddDays(-365);
+				System.DateTime.TryParse(ReadKey, out readD);
+				Debug.Log("now:" + System.DateTime.Now.ToString());
+				
+				Debug.Log("date:" + readD.ToString());
+				
+				if(readD.AddDays(13) > System.DateTime.Now){
+					return true;
+				}else{
+					return false;
+				}
+				
+			}else{
+				return false;
+			}
+			
+		}else{
+			return false;
+		}
+	}
+	
+	public IEnumerator ExtractPreparableItems(ALL.FOLDERS_lib.ATLAS_FolderOfPags FolderToPrepare){
+		
+		
+		PIs = FolderToPrepare.PAGE_PARTS.Select(
+			(P,indx) => 
+				new PreparationItem(
+					PreparationItem.PreparationType.Ok, 
+					FolderToPrepare.PAGE_STRUCTURE[indx].Data_Preparation,
+					0,
+					P.PHOTO_KEYNAME
+				)
+		).ToArray();
+		
+		yield break;
+	}
+	public float ExtractMaxCount(PreparationItem[] PIs){
+		float F = 0;
+		if(PIs[0] != null){
+			F = PIs[0].count;
+		}
+			
+		PreparationItem[] PIiv = PIs;
+		
+		for (int i = 0; i < PIiv.Length; i++) {
+			PreparationItem Ptt = PIiv[i];
+			if(Ptt == null) break;
+			F = Ptt.count;
+		}
+		
+		return F;
+	}
+	
+	public IEnumerator PrepareBook2(DataPreparation DPrep){
+		
+		while(GUI_CONTROLLER.GetCurrentStep() != GUI_CONTROLLER.PreBookStep) 
+			yield return null;
+		
+		
+		BP_PERCENT=0;
+		BP_preparing = true;
+		
+		if(GV.ENLACER.Descargas_Actuales <= 0) {
+			if(PAGES_Script.NuevoPag != null) {
+				
+				
+				yield return StartCoroutine(   
+					CoroutineLoadAtlas_PreBook(PAGES_Script.CarpActual)
+				);
+				
+				if(GUI_CONTROLLER.GetCurrentStep() != GUIStep.None) {
+					
+					
+					if(DPrep == DataPreparation.All) 
+						yield return StartCoroutine(PreSetOncePage(PAGES_Script.NuevoPag , DataPreparation.All));
+					
+					yield return StartCoroutine(PreSetOncePage(PAGES_Script.NuevoPag, DataPreparation.Photo));
+					
+					if(DPrep == DataPreparation.All) 
+						PlayerPrefs.SetInt("NUM_CFGLOADED",1);
+					
+					GUI_CONTROLLER.SetCurrentStep(GUIStep.PAGE);
+					
+				}	
+			}
+			
+		}
+		
+	}
+	
+	System.Collections.IEnumerator PreparePag(ALL.PAGES_lib.ATLAS_Pag AP, ALL.PAGES_lib.DataPreparation DPrep){
+		if(AP.DEEP_Configured == 0){ 
+			yield return StartCoroutine(   
+				CoroutineLoadAtlas_PreBook(AP)
+			);
+			
+			yield return StartCoroutine(sPreSetOncePageimple(AP.PAGE_STRUCTURE[AP.ACTUAL_STRUCTURE].PLANE, AP, DPrep));
+			yield return new WaitForSeconds(0.5f);
+		}
+	}
+	
+	
+	
+	public void DownloadLabelsTranslations(XmlDocument doc, MultiTASK MT){
+		int LabelsInList = doc.DocumentElement.SelectSingleNode("/Node/TidePlot").ChildNodes.Count;
+		for(int indx=0; indx < LabelsInList; indx++)
+		{
+			XmlNode Slice = doc.DocumentElement.SelectSingleNode("/Node/TidePlot").ChildNodes.Item(indx);
+			string SliceRef = Slice.SelectSingleNode("TEXT").InnerText;
+			if(SliceRef != null && SliceRef != string.Empty) {
+				TASK_ITEM LabelTask = MT.Add_ITEM(new TASK_ITEM(string.Concat("LABEL_", MT.Count)));
+				ALL.TRANS_lib.parseTRANSLATION(LabelTask, ref SliceRef, new string[]{string.Empty});
+			}
+		}
+	}
+	
+	public void Make_LOADINGBOOK(Rect WindowRect){
+		
+		GUI_CONTROLLER.OpeningMSG(new Rect(10,20,256,128), 6);
+		
+		if(GV.ENLACER.BytesToDownload > 10){
+			GUI.Label(new Rect(22,80,WindowRect.width - 100,30), string.Concat(GV.TRANS.ATArr[164].val, GV.ENLACER.BytesToDownload.ToString(),GV.TRANS.ATArr[95].val)); 
+		}
+			
+	}
+	
+}
