@@ -2,32 +2,16 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Reflection.Emit;
-using GV_packs;
-using GV_packs.TIMELINE;
-using MSG;
-using MSG.TIMELINE;
-using AA_lib;
-using SIMPOT_lib;
-using B93559B9B93FDF61B9B691666AB66012;
-using GQT_lib;	
-using GQT_lib.DATA.ASCII;	
-using EFFECT_lib;
+using static GV_packs;
 using UnityEngine.UI;
 using System.Linq;
-using STAGEs_BATTLEINTERFACE_lib;
-using STAGEs_BATTLEINTERFACE_lib.JOYSTICK;
 using UnityEngine.EventSystems;
 
-using FFC310B6CC73D357A782655BDA5D465E;	
 using UnityEngine.SceneManagement;
-using ENTRventory_lib;
 
-using A38B9C78252DF97F42FA100D0E24AFAA;
 using UnityEngine.Networking;
 
 
-using STAGEs_lib;
-using LOADER_lib;
 
 
 namespace ALL

@@ -1,15 +1,9 @@
 using System;
 using System.IO;
-using ENLACER_lib;
-using FOLDERS_lib;
-using TABLE_lib;
+using static ALL.ENLACER_lib;
 using Ionic.Zlib;
-using Ionic.Encoding;
 using System.Text;
 using UnityEngine;
-using TIMELINE_lib;
-using TEXTURES_lib;
-using COLOR_lib;
 
 namespace ALL 
 {

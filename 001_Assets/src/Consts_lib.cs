@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using ENLACER_lib;
-using FILTERS_lib;
-using GV_packs;
+using static GV_packs;
 
 namespace ALL
 {

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;using System.Collections.Generic;using System.Xml;using System;using System.Xml.Serialization;
-using ALL.ENLACER_lib;using ALL;using ALL.UIELEMENTSNAME;using ALL.GV;using ALL.LYR;
+using static ALL.ENLACER_lib;using ALL;using static ALL.GV;
 using UnityEngine;public  class WELCOME_Script :MonoBehaviour {public HashDate HD;public string Welcome_TITLE=String.Empty;public string Welcome_MSG=String.Empty;public string Welcome_LINK_text=String.Empty;public string Welcome_LINK_url=String.Empty;public string Welcome_TOU=String.Empty;public Texture2D Welcome_IMG;public string Welcome_IMG_ID =String.Empty;
 public string WEBOPTIONS_arg;
 public string officialAtlas="https://maps-host.example/servers/";

@@ -5,15 +5,10 @@ using System.Linq;
 using System.Xml;
 
 using ALL;
-using ALL.GUI_lib;
-using ALL.FOLDERS_lib;
-using ALL.PAGES_lib;
-using ALL.GALLERY_lib;
-using ALL.TASK_lib;
-using ALL.EDITOR_lib;
-using ALL.TEXTURE_lib;
-using ALL.LOBJ_lib;
-using ALL.VBUFF_lib;
+using static ALL.GUI_lib;
+using static ALL.FOLDERS_lib;
+using static ALL.PAGES_lib;
+using static ALL.TASK_lib;
 
 public partial class GUI_BOOK : MonoBehaviour {
 	
@@ -265,37 +260,6 @@ public partial class GUI_BOOK : MonoBehaviour {
 		}
 	}
 	
-	public IEnumerator ExtractPreparableItems(ALL.FOLDERS_lib.ATLAS_FolderOfPags FolderToPrepare){
-		
-		
-		PIs = FolderToPrepare.PAGE_PARTS.Select(
-			(P,indx) => 
-				new PreparationItem(
-					PreparationItem.PreparationType.Ok, 
-					FolderToPrepare.PAGE_STRUCTURE[indx].Data_Preparation,
-					0,
-					P.PHOTO_KEYNAME
-				)
-		).ToArray();
-		
-		yield break;
-	}
-	public float ExtractMaxCount(PreparationItem[] PIs){
-		float F = 0;
-		if(PIs[0] != null){
-			F = PIs[0].count;
-		}
-			
-		PreparationItem[] PIiv = PIs;
-		
-		for (int i = 0; i < PIiv.Length; i++) {
-			PreparationItem Ptt = PIiv[i];
-			if(Ptt == null) break;
-			F = Ptt.count;
-		}
-		
-		return F;
-	}
 	
 	public IEnumerator PrepareBook2(DataPreparation DPrep){
 		
@@ -334,16 +298,6 @@ public partial class GUI_BOOK : MonoBehaviour {
 		
 	}
 	
-	System.Collections.IEnumerator PreparePag(ALL.PAGES_lib.ATLAS_Pag AP, ALL.PAGES_lib.DataPreparation DPrep){
-		if(AP.DEEP_Configured == 0){ 
-			yield return StartCoroutine(   
-				CoroutineLoadAtlas_PreBook(AP)
-			);
-			
-			yield return StartCoroutine(sPreSetOncePageimple(AP.PAGE_STRUCTURE[AP.ACTUAL_STRUCTURE].PLANE, AP, DPrep));
-			yield return new WaitForSeconds(0.5f);
-		}
-	}
 	
 	
 	

@@ -1,12 +1,11 @@
 using UnityEngine;
 using System.Collections;
 using ALL;
-using ALL.FOLDERS_lib;
-using ALL.PAGES_lib;
-using ALL.COMP_lib;
+using static ALL.FOLDERS_lib;
+using static ALL.PAGES_lib;
 using System.Collections.Generic;
-using ALL.TASK_lib;
-using ALL.GUI_lib;
+using static ALL.TASK_lib;
+using static ALL.GUI_lib;
 public class GUI_SHORTCUTS : MonoBehaviour
 {
 	public Rect SHORTCUTS_windowRectangle = new Rect (75, 40, 60f, 490f);

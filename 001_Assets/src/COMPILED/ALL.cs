@@ -6,12 +6,7 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using System.Security.Cryptography;
-using SimpleJson;
-using ForestDB.File;
-using ForestDB.DB;
-using ForestDB.Exceptions;
 
-using SSACESS;
 
 namespace ALL { 
 public static partial class ENLACER_lib

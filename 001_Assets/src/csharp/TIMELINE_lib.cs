@@ -3,10 +3,7 @@ using System.Runtime.InteropServices;
 
 using UnityEngine;
 
-using GV = VERSION_2_GlobalVariables;
-using VR = VERSION_2_Release;
-using MEM = MEM_lib;
-using GUI = GUI_lib;
+using MEM = ALL.MEM_lib;
 using STG = GV_packs.STAGEs;
 
 namespace ALL {

@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using UnityEngine;
 using System.Linq;
 
-using GV = GV_packs;
 
 namespace ALL{ // start namespace
 

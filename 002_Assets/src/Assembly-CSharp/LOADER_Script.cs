@@ -1,15 +1,15 @@
 using ALL;
-using ALL.ENLACER_lib;
-using ALL.FOLDERS_lib;
-using ALL.GUI_lib;
-using ALL.HISTOLOGYS_lib;
-using ALL.PAGES_lib;
-using ALL.TASK_lib;
+using static ALL.ENLACER_lib;
+using static ALL.FOLDERS_lib;
+using static ALL.GUI_lib;
+using static ALL.HISTOLOGYS_lib;
+using static ALL.PAGES_lib;
+using static ALL.TASK_lib;
 using System.Collections;
 using UnityEngine;
 public partial class LOADER_Script : MonoBehaviour
 {
-	public IEnumerator Start()
+	public IEnumerator StartAfterLogin()
 	{
 		yield return new WaitForEndOfFrame();
 		CheckStep = WELCOME_Script.Ⴄ(597905075, 6);

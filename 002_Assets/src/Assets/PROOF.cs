@@ -1,31 +1,13 @@
 using ALL;
-using ALL.Procesar;
-using ALL.Events;
-using ALL.Element;
-using ALL.GV;
-using ALL.Debug;
-using ALL.Math;
-using ALL.TableManipulation;
-using ALL.LOCALIZER;
-using ALL.ENLACER_lib;
-using ALL.DEFINE_lib;
-using ALL.UTILITY_lib;
-using ALL.MEM_lib;
-using ALL.TASK_lib;
-using ALL.NETWORK.LINK_SERVICE;
-using ALL.NETWORK.PEERS;
-using ALL.NETWORK.PACKING;
-using ALL.NETWORK.AUTHORIZER;
-using ALL.NETWORK.MODEM;
-using ALL.NETWORK.ACCESS;
-using ALL.NETWORK.CLIENT;
-using ALL.DIGITAL_SIMULATOR;
-using ALL.Records;
+using static ALL.GV;
+using static ALL.ENLACER_lib;
+using static ALL.MEM_lib;
+using static ALL.TASK_lib;
 using UnityEngine;
 using System.Security.Cryptography;
 using System.Diagnostics;
 
-public class LOADER_Script : MonoBehaviour
+public partial class LOADER_Script : MonoBehaviour
 {
 
     public void PROOF()

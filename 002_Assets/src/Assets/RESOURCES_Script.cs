@@ -3,8 +3,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using ALL.ENLACER_lib;
-using ALL.TEXTURES_lib;
+using static ALL.ENLACER_lib;
+using static ALL.TEXTURES_lib;
 
 public class RESOURCES_Script : MonoBehaviour
 {

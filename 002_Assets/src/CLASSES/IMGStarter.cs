@@ -1,9 +1,9 @@
 using UnityEngine;
 using System.Collections;
 using ALL;
-using ALL.ESTRUCTURES_lib;
-using ALL.ENLACER_lib;
-using ALL.TASK_lib;
+using static ALL.ESTRUCTURES_lib;
+using static ALL.ENLACER_lib;
+using static ALL.TASK_lib;
 
 public class IMGStarter : MonoBehaviour
 {

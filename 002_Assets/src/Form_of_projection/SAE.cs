@@ -1,5 +1,5 @@
 using UnityEngine;
-using ALL.TASK_lib;
+using static ALL.TASK_lib;
 
 public class AtlasLabel_OnClick_Script : MonoBehaviour{
 	

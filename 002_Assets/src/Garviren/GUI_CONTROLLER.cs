@@ -2,14 +2,14 @@ using UnityEngine;
 using System.Collections;
 using System.Xml;
 using ALL;
-using ALL.GUI_lib;
-using ALL.PAGES_lib;
-using ALL.LABELS_lib;
-using ALL.AA_lib;
-using ALL.ENLACER_lib;
+using static ALL.GUI_lib;
+using static ALL.PAGES_lib;
+using static ALL.LABELS_lib;
+using static ALL.AA_lib;
+using static ALL.ENLACER_lib;
 using System;
-using ALL.TASK_lib;
-using ALL.GV_packs;
+using static ALL.TASK_lib;
+using static GV_packs;
 using System.Collections.Generic;
 
 public class GUI_CONTROLLER : MonoBehaviour

@@ -3,11 +3,11 @@ using System.Collections;
 using System.Text;
 using System.IO;
 using System.Xml;
-using ALL.IMG_lib;
-using ALL.IEFFECTS_lib;
+using static ALL.IMG_lib;
+using static ALL.IEFFECTS_lib;
 using System;
-using ALL.ENLACER_lib;
-using ALL.LABELS_lib;
+using static ALL.ENLACER_lib;
+using static ALL.LABELS_lib;
 using ALL;
 using System.Collections.Generic;
 public class ScreenShot_Script : MonoBehaviour {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using ALL;
-using ALL.ENLACER_lib;
-using ALL.GUI_lib.ERROR;
+using static ALL.ENLACER_lib;
+using static ALL.GUI_lib.ERROR;
 
 public class GUI_ERROR : MonoBehaviour {
 

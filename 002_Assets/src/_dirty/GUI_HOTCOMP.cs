@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using ALL;
-using ALL.GV.LOCALIZATION;
-using ALL.PAGES_lib;
-using ALL.OBJECTs_lib;
+using static ALL.PAGES_lib;
 
 
 public class GUI_HOTCOMP : MonoBehaviour {

@@ -2,8 +2,8 @@ using System.IO;
 using System.Xml;
 using UnityEngine;
 using ALL;
-using ALL.PAGES_lib;
-using ALL.GUI_lib;
+using static ALL.PAGES_lib;
+using static ALL.GUI_lib;
 
 
 public class FPS_Counter : MonoBehaviour

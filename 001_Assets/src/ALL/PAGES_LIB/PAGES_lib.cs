@@ -5,8 +5,6 @@ using System.Xml;
 using System.Xml.XPath;
 
 using systemPROT = System.ComponentModel.ProgressChangedEventArgs;
-using ATLAS_EVENTS;
-using ATLAS_COMPOSITION;
 
 namespace ALL {
     public partial class PAGES_lib {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Runtime.InteropServices;
-using GV_packs;
+using static GV_packs;
 
 public 
 class ACTIVATION_HELPER {

@@ -1,7 +1,8 @@
 using UnityEngine;
 using System;
-using GV_packs;
+using static GV_packs;
 
+namespace ALL {
 public static class GV {
 	public static readonly LOG_lib.DebugConsole LOG = new LOG_lib.DebugConsole();
 	public static readonly ENLACER ENLACER = new ENLACER();
@@ -84,4 +85,5 @@ public static class GV {
 		ENLACER.MaxProcessingPendientes--;
 		ENLACER_lib.ComenzarDescargasPendiente();
 	}
+}
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using GV_packs;
+using static GV_packs;
 
 public class GV_Viewer : MonoBehaviour {
 	// Referencias a GV_packs. Paquetes de referencias qe permiten hacer Referencia a lso objetos

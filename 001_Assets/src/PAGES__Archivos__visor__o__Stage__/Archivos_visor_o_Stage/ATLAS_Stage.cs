@@ -1,5 +1,5 @@
 using UnityEngine;
-using GV_packs;
+using static GV_packs;
  
 public class ATLAS_Stage : ATLAS_OBJECT {
 	public  PAGES_lib.ATLAS_StageTypes StageType;

@@ -5,10 +5,7 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using Ionic.Zlib;
-using GUI_lib;
-using PAGES_lib;
-using GV_packs;
-using BOOK_lib;
+using static GV_packs;
 
 namespace ALL
 {

@@ -3,14 +3,11 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using ALL;
-using ALL.ENLACER_lib;
-using ALL.MSGS_lib;
-using ALL.PP_lib;
-using ALL.GUI_lib;
-using ALL.GV;
-using ALL.RAYCAST;
-using ALL.TRANS_lib;
-using ALL.TASK_lib;
+using static ALL.ENLACER_lib;
+using static ALL.GUI_lib;
+using static ALL.GV;
+using static ALL.TRANS_lib;
+using static ALL.TASK_lib;
 
 public partial class LOADER_Script : MonoBehaviour {
 
@@ -58,9 +55,9 @@ public partial class LOADER_Script : MonoBehaviour {
 		}
 
 		//Valor limite de servidores
-		ENLACER.MaximasDescargasSimultaneas = 1000;
-		ENLACER.DescargasPorPaquete = 50;
-		ENLACER.DownloadWhileProcessing = true;
+		GV.ENLACER.MaximasDescargasSimultaneas = 1000;
+		GV.ENLACER.DescargasPorPaquete = 50;
+		GV.ENLACER.DownloadWhileProcessing = true;
 
 		USER.LoginCount=1;
 		if (PlayerPrefs.HasKey(ATLAS_PP.LOGINCOUNTER)) USER.LoginCount=PlayerPrefs.GetInt(ATLAS_PP.LOGINCOUNTER)+1;
@@ -114,7 +111,7 @@ public partial class LOADER_Script : MonoBehaviour {
 			string primerKey=PlayerPrefs.HasKey(ATLAS_PP.CERT_NEXTUPDATECHECK).ToString();
 			string segundoKey=PlayerPrefs.HasKey(ATLAS_PP.CERT_LASTUPDATE).ToString();
 			Debug.Log (ERR.STR_CertCheck+primerKey);
-			ENLACER.Solicitar(T,ATLAS_Instruction.WELCOME_MSG,new string[]{primerKey,USER.LoginCount.ToString(),USER.CompCount.ToString(),segundoKey});
+			GV.ENLACER.Solicitar(T,ATLAS_Instruction.WELCOME_MSG,new string[]{primerKey,USER.LoginCount.ToString(),USER.CompCount.ToString(),segundoKey});
 
 			while (!T.ready) yield return new WaitForEndOfFrame ();
 

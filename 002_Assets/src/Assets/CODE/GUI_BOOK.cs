@@ -2,11 +2,10 @@ using System;
 using System.Collections;
 using UnityEngine;
 using ALL;
-using ALL.ENLACER_lib;
-using ALL.FOLDERS_lib;
-using ALL.GUI_lib;
-using ALL.PAGES_lib;
-using CODE.UTILITIES;
+using static ALL.ENLACER_lib;
+using static ALL.FOLDERS_lib;
+using static ALL.GUI_lib;
+using static ALL.PAGES_lib;
 
 public partial class GUI_BOOK : MonoBehaviour
 {

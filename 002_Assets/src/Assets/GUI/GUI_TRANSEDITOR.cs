@@ -1,6 +1,6 @@
 using UnityEngine;
-using ALL.GUI_lib;
-using ALL.TRANS_lib;
+using static ALL.GUI_lib;
+using static ALL.TRANS_lib;
 
 public class GUI_TRANSEDITOR : MonoBehaviour 
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using ALL.IMG_lib;
+using static ALL.IMG_lib;
 
 public class CameraProjecter_Script : MonoBehaviour {
 	 

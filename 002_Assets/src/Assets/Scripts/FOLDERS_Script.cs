@@ -2,14 +2,14 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using ALL;
-using ALL.TASK_lib;
+using static ALL.TASK_lib;
 using UnityEngine;
-using ALL.FOLDERS_lib;
-using ALL.ENLACER_lib;
+using static ALL.FOLDERS_lib;
+using static ALL.ENLACER_lib;
 using System.Text;
 using System.Xml;
-using ALL.PAGES_lib;
-using ALL.GUI_lib;
+using static ALL.PAGES_lib;
+using static ALL.GUI_lib;
 
 public class FOLDERS_Script : MonoBehaviour 
 {

@@ -4,9 +4,9 @@ using System.Linq;
 using System.Collections;
 using ALL;
 using System.Xml;
-using ALL.FOLDERS_lib;
-using ALL.GUI_lib;
-using ALL.TASK_lib;
+using static ALL.FOLDERS_lib;
+using static ALL.GUI_lib;
+using static ALL.TASK_lib;
 
 public class HOME_Script : MonoBehaviour {
 

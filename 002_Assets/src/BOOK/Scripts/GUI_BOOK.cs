@@ -3,9 +3,9 @@ using UnityEngine;
 using System.Collections;
 
 using ALL;
-using ALL.GUI_lib;
-using ALL.PAGES_lib;
-using ALL.TASK_lib;
+using static ALL.GUI_lib;
+using static ALL.PAGES_lib;
+using static ALL.TASK_lib;
 
 public partial class GUI_BOOK: MonoBehaviour
 {

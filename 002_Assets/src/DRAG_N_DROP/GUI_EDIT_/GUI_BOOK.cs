@@ -1,21 +1,7 @@
 using UnityEngine;
 
-using GOD = GOD_Script;
-using GG = GG_Script;
 using GUI_MODAL = GUI_MODALWINDOW;
-using GUI_MEDIA = GUI_MEDIADISPLAYER;
-using GUI_EXTENSION = GUI_EXTENSIONmanager;
-using GUI_TRANSEDITOR = GUI_TRANSLATIONeditor;
-using GUI_INFORMACION = GUI_DRAGINFO;
-using GUI_BAR = GUI_BARRATOOLS;
-using RAC_REGEDITOR = RAC_REGEDITOR_Script;
-using IF_GOTO =  IF_GOTO_Script;
-using GUI_IPHONE = GUI_IPHONEMOCK;
-using GUI_DISP = GUI_BACKDISPLAYERS;
-using EG =  EmotionGeneration;
-using GUI_MOV = GUI_MOVIEPLAYER;
 using PAG = ALL.PAGES_lib.ATLAS_Pag;
-using TAG = TAGS_lib.TAG;
 
 using ALL;
 

@@ -1,6 +1,6 @@
 namespace ALL
 {
-	public static class ENLACER
+	public class ENLACER
 	{
 	}
 }

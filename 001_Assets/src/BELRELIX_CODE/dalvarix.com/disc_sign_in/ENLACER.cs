@@ -1,27 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using TIMELINE_lib;
-using GV_packs;
-using ALF_lib;
-using PENDRIVE_lib;
-using GUI_lib;
-using GV_AZ_lib;
-using GV_packMSG;
-using GVM_lib;
-using VIRTUAL_CAM;
-using NETWORKING_lib;
-using TASK_lib;
-using LITE_lib;
-using INITIALIZE_lib;
-using STAGES_lib;
-using GV_SY_lib;
-using VIRTUALJOY;
-using GV_AU_lib;
-using COLOR_lib;
-using MM;
-using V3D_lib;
-using NITRO_lib; 
+using static GV_packs;
 
 namespace ALL
 {

@@ -63,6 +63,20 @@ public partial class GUI_BOOK : MonoBehaviour
         {
             throw new NotSupportedException();
         }
+
+        internal int ajk;
+        internal object ajl;
+        internal GUI_BOOK ajm;
+
+        object IEnumerator<object>.Current
+        {
+            get { return this.ajl; }
+        }
+
+        object IEnumerator.Current
+        {
+            get { return this.ajl; }
+        }
     }
 
     private sealed class CreateFolderIterator : IEnumerator<object>, IEnumerator, IDisposable
@@ -378,6 +392,22 @@ public partial class GUI_BOOK : MonoBehaviour
         object IEnumerator.Current
         {
             get { return this.alf; }
+        }
+
+        public bool MoveNext()
+        {
+            this.ale = -1;
+            return false;
+        }
+
+        public void Dispose()
+        {
+            this.ale = -1;
+        }
+
+        public void Reset()
+        {
+            throw new NotSupportedException();
         }
     }
 }

@@ -1,10 +1,8 @@
 using ALL;
-using ALL.AA_lib;
-using ALL.GUI_lib;
-using ALL.HITTING_lib;
-using ALL.IN_lib;
-using ALL.PAGES_lib;
-using Dentistry.STAGE_Creation_and_AREA;
+using static ALL.AA_lib;
+using static ALL.GUI_lib;
+using static ALL.HITTING_lib;
+using static ALL.PAGES_lib;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using ALL;
-using ALL.GUI_lib;
+using static ALL.GUI_lib;
 
 public class GUI_EXTENSION : MonoBehaviour {
 

@@ -2,12 +2,8 @@ using System;
 using System.Xml;
 using UnityEngine;
 using ALL;
-using ALL.GUI_lib;
-using ALL.PAGES_lib;
-using ALL.FORMS_lib;
-using ALL.SECTIONs_lib;
-using ALL.FOLDERs_lib;
-using ALL.MOVIEs_lib;
+using static ALL.GUI_lib;
+using static ALL.PAGES_lib;
 
 
 public class GUI_INFORMACION : MonoBehaviour {

@@ -5,32 +5,18 @@ using System.Collections.Generic;
 using System.Xml;
 
 using ALL;
-using ALL.PAGES_lib;
-using ALL.FOLDERS_lib;
-using ALL.TASK_lib;
-using ALL.ESTRUCTURES_lib;
-using ALL.ENLACER_lib;
+using static ALL.PAGES_lib;
+using static ALL.FOLDERS_lib;
+using static ALL.TASK_lib;
+using static ALL.ESTRUCTURES_lib;
+using static ALL.ENLACER_lib;
 
 
 
 public partial class GUI_BOOK : MonoBehaviour {
 
 	
-	bool preparing = false;
-	public class PreparationItem{
-		public string id;
-		public TASK_ITEM TI;
-		public int count;
-		public ATLAS_Instruction Ins;
-		public PreparationItem(string ID,ATLAS_Instruction Ins){ this.id = ID; this.Ins=Ins; this.TI=null; this.count=1;}
-		static public int Comparer(PreparationItem A,PreparationItem B){
-			if(A == null) return B == null ? 0 : 1;
-			if(B == null) return -1;
-			return B.count.CompareTo(A.count);
-		}
-	}
 	
-	public PreparationItem[] PIs;
 	public IEnumerator StartPreparation(DataPreparation DPrep,ATLAS_FolderOfPags ff){
 		Debug.Log ("Prepare>>" + DPrep.ToString ());
 		if (BP_preparing)

@@ -5,8 +5,8 @@ using System.Collections;
 
 
 using ALL;
-using ALL.TASK_lib;
-using ALL.ENLACER_lib;
+using static ALL.TASK_lib;
+using static ALL.ENLACER_lib;
 
 public partial class LOADER_Script : MonoBehaviour {
 

@@ -1,9 +1,9 @@
 using UnityEngine;
 using System.Collections;
 using ALL;
-using ALL.HISTOLOGYS_lib;
-using ALL.TASK_lib;
-using ALL.ENLACER_lib;
+using static ALL.HISTOLOGYS_lib;
+using static ALL.TASK_lib;
+using static ALL.ENLACER_lib;
 
 public class HISTOLOGYS_Script : MonoBehaviour{
 public bool aplicar_histologia;

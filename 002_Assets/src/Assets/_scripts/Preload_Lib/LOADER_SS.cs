@@ -4,24 +4,13 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using ALL;
-using ALL.ANIM_lib;
-using ALL.ENLACER_lib;
-using ALL.ESTRUCTURE_lib;
-using ALL.HOTSPOT_lib;
-using ALL.LABELS_lib;
-using ALL.MESHES_lib;
-using ALL.PAGES_lib;
-using ALL.PARAGRAPH_lib;
-using ALL.PARSE_lib;
-using ALL.PARSE_lib.DATAFLOWER_lib;
-using ALL.PRESETS_lib;
-using ALL.SELF_lib;
-using ALL.TASK_lib;
-using ALL.TRANSLATIONS_lib;
+using static ALL.ENLACER_lib;
+using static ALL.LABELS_lib;
+using static ALL.PAGES_lib;
+using static ALL.TASK_lib;
 using LitJson;
-using ALL.VIEWMODES_lib;
-using ALL.HISTOLOGYS_lib;
-using ALL.TEXTURES_lib;
+using static ALL.HISTOLOGYS_lib;
+using static ALL.TEXTURES_lib;
 
 using UnityEngine;
 
@@ -885,11 +874,6 @@ public partial class LOADER_Script : MonoBehaviour {	//ubicado en la escena para
 		}			
     }
 	
-	public IEnumerator PrepareBilling(string[] moreSkus)
-	{
-		yield return null;
-		yield return null;
-	}
 
 	
 	public IEnumerator DOWNLOADPACKS()
@@ -953,10 +937,6 @@ public partial class LOADER_Script : MonoBehaviour {	//ubicado en la escena para
 		yield break;
 	}
 	
-	public IEnumerator LetsPlay()
-	{
-		yield break;
-	}
 
 	
 }

@@ -1,15 +1,11 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using ALL.Tools;
 #pragma warning disable 414
-using ALL.GV;
-using ALL.GUI_lib;
-using ALL.TASK_lib;
-using ALL.ENLACER_lib;
-using ALL.SLIDER_lib;
-using ALL.MODALWINDOW_lib;
-using ALL.TABLEVIEWER_lib;
+using static ALL.GV;
+using static ALL.GUI_lib;
+using static ALL.TASK_lib;
+using static ALL.ENLACER_lib;
 
 public class GUI_SOCIAL : MonoBehaviour
 {

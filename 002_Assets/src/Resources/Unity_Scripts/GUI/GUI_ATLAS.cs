@@ -1,15 +1,10 @@
 using System;
 using UnityEngine;
 using ALL;
-using ALL.GUI_lib;
-using ALL.FILE_lib;
-using EDITOR;
-using ALL.PAGES_lib;
-using ALL.TASK_lib;
-using ALL.MATHS_lib;
-using ALL.DATA_lib;
-using ALL.VIEW;
-using ALL.FOLDERS_lib;
+using static ALL.GUI_lib;
+using static ALL.PAGES_lib;
+using static ALL.TASK_lib;
+using static ALL.FOLDERS_lib;
 
 public class GUI_ATLAS : MonoBehaviour
 {

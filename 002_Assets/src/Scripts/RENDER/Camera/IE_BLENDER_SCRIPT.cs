@@ -4,10 +4,8 @@ using UnityEngine;
 
 
 using ALL;
-using ALL.Animations_lib;
-using ALL.PAGES_lib;
-using ALL.HEROESDATABASE_lib;
-using ALL.IEFFECTS_lib;
+using static ALL.PAGES_lib;
+using static ALL.IEFFECTS_lib;
 
  
 [Serializable()]

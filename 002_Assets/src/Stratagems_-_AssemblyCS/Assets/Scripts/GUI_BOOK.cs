@@ -1,16 +1,16 @@
 using UnityEngine;
 using ALL;
-using GUI_ADDS;
+using static GUI_ADDS;
 using System.Collections;
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using ALL.ENLACER_lib;
-using ALL.GUI_lib;
-using ALL.TASK_lib;
-using ALL.PAGES_lib;
-using ALL.FOLDERS_lib;
-using ALL.ESTRUCTURES_lib;
+using static ALL.ENLACER_lib;
+using static ALL.GUI_lib;
+using static ALL.TASK_lib;
+using static ALL.PAGES_lib;
+using static ALL.FOLDERS_lib;
+using static ALL.ESTRUCTURES_lib;
 
 
 public partial class GUI_BOOK : MonoBehaviour
@@ -307,6 +307,12 @@ public partial class GUI_BOOK : MonoBehaviour
             this.id = id;
             this.count = count;
             this.Ins = Ins;
+        }
+        public PreparationItem(string ID,ATLAS_Instruction Ins){ this.id = ID; this.Ins=Ins; this.TI=null; this.count=1;}
+        static public int Comparer(PreparationItem A,PreparationItem B){
+            if(A == null) return B == null ? 0 : 1;
+            if(B == null) return -1;
+            return B.count.CompareTo(A.count);
         }
     }
 

@@ -597,14 +597,14 @@ public class TRANSFORMER_Script : MonoBehaviour {
 		
 		yield return new WaitForEndOfFrame();
 		
-		((UnityEngine.MovieTexture) AM.movietexture).Play();
-		((UnityEngine.MovieTexture) AM.movietexture).loop = true;
+		((MovieTexture) AM.movietexture).Play();
+		((MovieTexture) AM.movietexture).loop = true;
 		
 		while (yo.guiController.GetCurrentStep() != ALL.GUI_lib.GUIStep.Loading){
 			yield return new WaitForEndOfFrame();
 		}
 		
-		((UnityEngine.MovieTexture) AM.movietexture).Stop();
+		((MovieTexture) AM.movietexture).Stop();
 	}
 	
 	public IEnumerator  Cargar_Mesh_en_RECIPIENTE(ALL.TASK_lib.TASK_ITEM TI , ALL.MESHES_lib.ATLAS_Mesh AM, string[] recipiente){

@@ -3,14 +3,11 @@ using System;
 
 
 using ALL;
-using ALL.GV;
-using ALL.CONFIGURACION_lib;
-using ALL.HISTOLOGYS_lib;
-using ALL.TEXTURES_lib;
-using ALL.UTILS_lib;
-using ALL.USER_lib;
-using ALL.LABELS_lib;
-using ALL.TASK_lib;
+using static ALL.GV;
+using static ALL.HISTOLOGYS_lib;
+using static ALL.TEXTURES_lib;
+using static ALL.LABELS_lib;
+using static ALL.TASK_lib;
 
 public class GUI_HISTOLOGY : MonoBehaviour {
 

@@ -5,7 +5,7 @@ using System.Collections;
 using UnityEngine;
 
 using ALL;
-using ALL.LABELS_lib;
+using static ALL.LABELS_lib;
 
 public class TEST_Script : MonoBehaviour {
 

@@ -17,7 +17,7 @@ using ATLAS_FolderOfPags = ALL.FOLDERS_lib.ATLAS_FolderOfPags;
 using ATLAS_Pag = ALL.PAGES_lib.ATLAS_Pag;
 using ATLAS_CompContainer = ALL.PAGES_lib.ATLAS_CompContainer;
 
-using FLASH = ALL.lang_lib.FLASH;
+using FLASH = ALL.TRANS_lib;
 
 public class PAGES_Script : MonoBehaviour
 {

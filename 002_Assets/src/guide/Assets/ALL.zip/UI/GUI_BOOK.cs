@@ -4,11 +4,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using UnityEngine;
-using ALL.PAGES_lib;
-using ALL.FOLDERS_lib;
-using ALL.ESTRUCTURES_lib;
-using ALL.TASK_lib;
-using ALL.ENLACER_lib;
+using static ALL.PAGES_lib;
+using static ALL.FOLDERS_lib;
+using static ALL.ESTRUCTURES_lib;
+using static ALL.TASK_lib;
+using static ALL.ENLACER_lib;
 #endregion
 
 

@@ -3,14 +3,12 @@ using System.Collections;
 using System;
 using System.Text;
 using System.Collections.Generic;
-using ALL.ENLACER_lib;
-using ALL.COMPOSITION_lib;
-using ALL.RESOURCES_lib;
-using ALL.TEXTURES_lib;
+using static ALL.ENLACER_lib;
+using static ALL.TEXTURES_lib;
 using ALL;
-using ALL.GUI_lib;
-using ALL.TASK_lib;
-using ALL.IMG_lib;
+using static ALL.GUI_lib;
+using static ALL.TASK_lib;
+using static ALL.IMG_lib;
 
 
 
