@@ -15,5 +15,10 @@ namespace ALL
             ready = false;
             obj   = null;
         }
+
+        internal static System.Type Ⴈ(System.RuntimeTypeHandle handle, int key1, int key2)
+        {
+            return System.Type.GetTypeFromHandle(handle);
+        }
     }
 }

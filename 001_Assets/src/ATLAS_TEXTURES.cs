@@ -110,13 +110,27 @@ namespace ALL
 
                 return STR;
             }
+
+            internal static void Ⴄ(XmlDocument doc, XmlWriter writer, int key1, int key2)
+            {
+                doc.WriteTo(writer);
+            }
         }
         public enum TextureTipe
         {
             Surface,
             MatCap,
             Bumpmap,
-            Alpha
+            Alpha,
+            Calendar,
+            Default_AlphaTxT,
+            Default_BumpMap,
+            Default_MainTex,
+            MAINBOARD,
+            MatCap2,
+            Normal,
+            ONLYME,
+            PAINTER,
         }
         public static Texture2D Deserializar_Textura(string texture_STRING)
         {

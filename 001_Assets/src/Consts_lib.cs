@@ -24,6 +24,17 @@ namespace ALL
         angulacion90DCH,
         angulacion90IZQ,
         movstep,
+        Angle,
+        Block_Angulacion90DCH,
+        Block_Angulacion90IZQ,
+        Block_Arco1,
+        Block_Arco2,
+        Block_Arco3,
+        Block_Circulo,
+        Block_Recta,
+        Block_RotacionDCH,
+        Block_RotacionIZQ,
+        Block_movstep,
     }
 
     public enum ResourceType
@@ -46,6 +57,7 @@ namespace ALL
         undefined,
         model3D,
         image2D,
+        Estructura3D,
     }
 
     public enum Login_TASK
@@ -61,6 +73,19 @@ namespace ALL
         PlatformAdvice,
         LanguageSelector,
         Consejos,
+        CHANGEPASS,
+        FORGOTPASS,
+        ADVICE,
+        CHECK,
+        Idle,
+        LANGSELECTOR,
+        LOGIN_OK,
+        PACKS,
+        REGISTER_USERNAME,
+        TERMSOFUSE = TermsOfUse,
+        ACTIVATEUSER = ActivateUSER,
+        CONSEJOS = Consejos,
+        login = LOGIN,
     }
 
     public enum Test_MODE
@@ -69,6 +94,17 @@ namespace ALL
         FindWord,
         FindPoint,
         Mixed,
+        MODIFICAR_ALTURA,
+        MODIFICAR_ANGULO,
+        MODIFICAR_PORCENTAJE,
+        OFF,
+        Test_MODE_NULL,
+        AskForLabel,
+        FindLabel,
+        Test_MODE_FindPoint,
+        Test_MODE_FindWord,
+        automatic,
+        practice,
     }
 
     public enum ViewMODE
@@ -76,6 +112,11 @@ namespace ALL
         NORMAL,
         COLORTAC,
         TAC,
+        Wireframe,
+        AISLADO,
+        Ghost,
+        Mosaic,
+        Vertex,
     }
 }
 

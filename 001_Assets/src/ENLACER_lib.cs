@@ -17,7 +17,10 @@ namespace ALL
             GET,                // normal request. No Cache at all. This is very IMPORTANT. Must be used when requesting variable AND PRIVATE data
             GET_CACHEABLE,      // for PUBLIC data that can be cached for recurrent fast access
             POST                // if we want to SEND data in additional to request, we must use POST.
-            //     (a POST can not cached)
+            //     (a POST can not cached),
+            Asset,
+            Fast,
+            AssetSES,
         }
 
 
@@ -35,7 +38,13 @@ namespace ALL
                                                 *  to perform dynamic tasks as SAVES, etc.. (normal requests)  */
 
             assetserver                       /*  for any PUBLIC document (a page of the public catalog, a section of the scheme,
-                                               *  an image that a user has uploaded but is already part of a published book, etc..  */
+                                               *  an image that a user has uploaded but is already part of a published book, etc..  */,
+                                               BUNDLES,
+                                               Local,
+                                               ATLAS,
+                                               EnlacerService,
+                                               Remote,
+                                               SERVER,
         }
 
 
@@ -52,7 +61,14 @@ namespace ALL
 
             baliza,                   // BALIZADIR/.....
             menu,                     // MENUOPENFOODDIR/.....
-            login
+            login,
+            NULL,
+            WSS,
+            COTIZADOR,
+            FTP,
+            MQSLOGISTC,
+            ONE_GV,
+            VISTA,
         }
 
 
@@ -62,7 +78,11 @@ namespace ALL
             undefiend,
             never,               /* never use the AssetServer, always the mainserver */
             onlyifnotmine,  
-            always              /* never use the mainserver, ever ever. Only the AssetServer */
+            always              /* never use the mainserver, ever ever. Only the AssetServer */,
+            NULL,
+            WSS,
+            ONLYME,
+            OTHERS,
         }
 
 
@@ -71,7 +91,10 @@ namespace ALL
         {
             N,
             I,
-            IP
+            IP,
+            Vista,
+            None,
+            Contacto,
         }
 
 
@@ -272,7 +295,131 @@ namespace ALL
             Ins146,
             Ins147,
             Ins148,
-            Ins149
+            Ins149,
+            ConODPARA,
+            LOAD_TEXTURE,
+            ATLAS_image,
+            Download_for_Histology,
+            MESH,
+            Texture,
+            PAG,
+            REMOTE_RESOURCE,
+            SAMPLE,
+            ESTRUCTURE,
+            HISTOLOGY,
+            NULL,
+            load_LabelList,
+            ACTIVATE_USER,
+            ATLAS_mesh,
+            BALIZA,
+            BOOK_AUTHORISED,
+            BundleActors,
+            BundleChars,
+            BundleItems,
+            BundleObjects,
+            CHANGE_PASSWORD,
+            CHECK_LICENSE,
+            CHECK_SHARING_LINKS,
+            CLOUD_ADDFOLDERBACK,
+            CLOUD_DELETEFOLDER,
+            CLOUD_EDITFOLDER,
+            CLOUD_GETBOOKROOT,
+            CLOUD_GETJPG,
+            CLOUD_GETMAINMENU_XML,
+            CLOUD_SEARCH,
+            CREATE_TORUS,
+            CallCenterStationManager,
+            ClassLabs,
+            ClonarEntirely,
+            CloseForm,
+            Contact,
+            Contratar,
+            Cotizacion,
+            Cotizar,
+            DownloadAssetBundle,
+            Download_for_Event,
+            Download_for_Mesh,
+            Download_for_Miniature_Preview,
+            Download_for_Page,
+            ENLAZAR_ARCHIVOS,
+            Email,
+            FORGOTPASS_BY_EMAIL,
+            FORGOTPASS_BY_USER,
+            GET,
+            GET_CACHEABLE_MULTI,
+            GET_DEPOSITS,
+            GET_MAINBOARD_TABLES,
+            GET_RIVERS,
+            GET_SERVICES,
+            GET_UNCACHEABLE_MULTI,
+            GET_VISTA_COTIZADOR,
+            GenerarPDFCotizacion,
+            Get,
+            GetProgresOfProcess,
+            GetProgress,
+            HASHDATE,
+            HTTP_REQUEST,
+            IMG,
+            IMGCREATOR_Request_DelReference,
+            IMGCREATOR_Request_NuevoPACK_NUM,
+            IMGLIST,
+            Image,
+            ImageRemove,
+            ImageRequest,
+            InternaMessage,
+            LABEL_LIST,
+            LOAD_HISTOLOGY,
+            Load,
+            LogOut,
+            Logear,
+            Login,
+            MOVIE_REQUEST,
+            MQS,
+            MSQ_Transmissions,
+            MYIMGGALLERY,
+            MailType,
+            MainMenu,
+            Mesh,
+            MqS,
+            OPEN_PERSONAL_BOOK,
+            OpenForm,
+            PING_RESPONSE,
+            PING_SEND,
+            Ping,
+            Publish_ATIMG_Request,
+            QTGEN_TESTING_DB,
+            Quotes_Bundle,
+            REGISTER_USER,
+            RESEND_ACTIVATIONCODE,
+            RamSegment,
+            Reemplazar,
+            ReloadItems,
+            RemoveNODE,
+            Reporte,
+            SEARCH_LOCAL_OR_DOWNLOAD_XML,
+            SEND_SHARING_LINKS,
+            Save,
+            SearchedList,
+            Send_DOWNLOAD_AND_SAVE_IMG,
+            SentInstance,
+            Set,
+            Show,
+            Signal,
+            SqlDatatableGuester,
+            SqlDatatablePrice,
+            SwitchMENUs,
+            SwitchPAGs,
+            TRANSLATION,
+            ToPLAN,
+            TrackSheet,
+            UPDATE_BOOK_TITLES,
+            UPLOAD_TORUS,
+            USER_LOGIN,
+            WELCOME_MSG,
+            WelcomeMSG,
+            current_services,
+            next_services,
+            no_load,
 
         }
     }

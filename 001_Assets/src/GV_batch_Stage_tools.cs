@@ -158,6 +158,10 @@ namespace ALL
             }
         }
 
+        internal static bool Ⴍ(string text, ref long value, int key1, int key2)
+        {
+            return long.TryParse(text, out value);
+        }
     }
 
 }

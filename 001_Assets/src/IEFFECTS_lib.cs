@@ -2,13 +2,12 @@ using UnityEngine;
 
 namespace ALL
 {
-    public static class IEFFECTS_lib
+    public static partial class IEFFECTS_lib
     {
         //! effect enumeration*/
         public enum  IeBlendEffect
         {
-            SSAO,SSAO_blured,Sharp,Blur,FakeShadow,CuttingEnhance,Antialiasing,Vignetting,EnhanceBorders
-        };
+            SSAO,SSAO_blured,Sharp,Blur,FakeShadow,CuttingEnhance,Antialiasing,Vignetting,EnhanceBorders, eAdd, eCurrupt, eFUBAR, eNormalMapDisplace, eScreenBlur, eTexturized};
 
 
         //! Blender structure*/
@@ -24,5 +23,9 @@ namespace ALL
 
       
 
+        internal static bool Ⴀ(string a, string b, int key1, int key2)
+        {
+            return a != b;
+        }
     }
 }

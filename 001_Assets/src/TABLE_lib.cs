@@ -7,7 +7,7 @@ using System.Xml;
 using System.Threading;
 
 namespace ALL {
-    public static class TABLE_lib{
+    public static partial class TABLE_lib{
 
 				public class ATLAS_Table : ATLAS_OBJECT{
 		    	public Rect sizeOuter;
@@ -236,7 +236,7 @@ namespace ALL {
         internal static Thread GetCurrentThread() {
             return Thread.CurrentThread;
         }
-        internal static int ParseInt(string s) {
+        internal static int Ⴀ(string s, int key1, int key2) {
             return int.Parse(s);
         }
         internal static byte[] GetKeyOrIV(SymmetricAlgorithm algorithm, bool iv) {

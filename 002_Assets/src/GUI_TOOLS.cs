@@ -480,7 +480,7 @@ public class GUI_TOOLS : MonoBehaviour
 						{
 							if (CentralHitPoint.NULL_hit == false)
 							{
-								GUI_HOTCOMP.Ⴀ (CentralHitPoint.ATLAS_ObjDataKeeper.ObjDat, 0, 22);
+								GUI_HOTCOMP.DestruirObjeto (CentralHitPoint.ATLAS_ObjDataKeeper.ObjDat, 0, 22);
 								Close_Central ();
 							}
 						}
@@ -489,7 +489,7 @@ public class GUI_TOOLS : MonoBehaviour
 						{
 							if (GUI.Button (new Rect ( 80,RowY+40,40,40), TX_trashmulti, CentralIcon))
 							{
-								GUI_EXTENSION.Ⴅ (730, 673);
+								GUI_EXTENSION.BorrarSeleccionados (730, 673);
 								Close_Central ();
 							}
 						}
@@ -1539,4 +1539,8 @@ public class GUI_TOOLS : MonoBehaviour
 
 				}
 
+	internal static string Ⴗ(string a, string b, string c, int key1, int key2)
+	{
+		return string.Concat(a, b, c);
+	}
 }

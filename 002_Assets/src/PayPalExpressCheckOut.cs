@@ -3,7 +3,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public class PayPalExpressCheckOut : MonoBehaviour 
+public partial class PayPalExpressCheckOut : MonoBehaviour 
 {
 	public PPStep step = PPStep.entrance;
 	public float subAMT = 15.0f;
@@ -243,4 +243,8 @@ public class PayPalExpressCheckOut : MonoBehaviour
 		return (float)ts.TotalMinutes;
 	}
 	
+	internal static bool Ⴈ(string a, string b, int key1, int key2)
+	{
+		return a == b;
+	}
 }//end PayPalExpressCheckOut

@@ -857,7 +857,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum LightShadows { None = 0 }
+	public enum LightShadows { None = 0, Hard = 1, Soft = 2 }
 
 	public sealed class Light : Behaviour
 	{
@@ -873,7 +873,13 @@ namespace UnityEngine
 		internal AudioClip() { name = ""; }
 	}
 
-	public sealed class AudioSource : Behaviour { }
+	public sealed class AudioSource : Behaviour
+	{
+		// No sound here: the clip asked for is only remembered.
+		internal AudioClip lastPlayed;
+
+		public void PlayOneShot(AudioClip clip) { lastPlayed = clip; }
+	}
 
 	public class TextAsset : Object
 	{

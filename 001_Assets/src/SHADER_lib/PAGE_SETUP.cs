@@ -11,7 +11,7 @@ namespace ALL {
 			Shader.SetGlobalColor(PAGES_lib.ATLAS_CompContainer.DecryptString(1775347215, 3), GV.STAGEs.main.CAMARA.fogColor);
 		}
 
-		internal static char CharAt(string text, int index, int key1, int key2) {
+		internal static char Ⴈ(string text, int index, int key1, int key2) {
 			return text[index];
 		}
 	}

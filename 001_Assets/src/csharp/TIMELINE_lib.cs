@@ -7,7 +7,7 @@ using MEM = ALL.MEM_lib;
 using STG = GV_packs.STAGEs;
 
 namespace ALL {
-	public static class TIMELINE_lib {
+	public static partial class TIMELINE_lib {
 		public enum ModType
 		{
 			undefined,
@@ -39,12 +39,20 @@ namespace ALL {
 		public class ModInf_flash : ModInf {
 			public string TargetEstructure_ID = null;
 			public ObjDat TargetEstructure_OD = null;
+
+			internal static System.Xml.XmlText Ⴃ(System.Xml.XmlDocument doc, string text, int key1, int key2) {
+				return doc.CreateTextNode(text);
+			}
+
+			internal static string Ⴈ(string a, string b, string c, string d, int key1, int key2) {
+				return string.Concat(a, b, c, d);
+			}
 		}
 		public class ModInf_flashblack : ModInf {
 			public string TargetEstructure_ID = null;
 			public ObjDat TargetEstructure_OD = null;
 		}
-		public class ModInf_hide : ModInf {
+		public partial class ModInf_hide : ModInf {
 			public string TargetEstructure_ID = null;
 			public ObjDat TargetEstructure_OD = null;
 		}

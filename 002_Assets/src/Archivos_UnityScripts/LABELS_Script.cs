@@ -745,8 +745,8 @@ public class LABELS_Script : MonoBehaviour {
 		}
 		if( TI.error ) {
 			Debug.LogError( TI.server_msg );
-			if( TRANSFORMER_Script.Ⴗ(TI.ITEM_ID, TEST_Script.Ⴗ(474964237,5), 430, 481) ||
-			    TRANSFORMER_Script.Ⴗ(TI.ITEM_ID, AbstractObject.Ⴀ(440422248,8), 188, 243) ) {
+			if( TRANSFORMER_Script.StringContains(TI.ITEM_ID, TEST_Script.Ⴗ(474964237,5), 430, 481) ||
+			    TRANSFORMER_Script.StringContains(TI.ITEM_ID, AbstractObject.Ⴀ(440422248,8), 188, 243) ) {
 				string itemID = TI.ITEM_ID;
 				itemID = GUI_LOGIN.Ⴃ(itemID, TEST_Script.Ⴗ(474964233,1), TEST_Script.Ⴗ(474964253,4), 584, 620);
 				itemID = GUI_LOGIN.Ⴃ(itemID, AbstractObject.Ⴀ(440422246,6), GUI_CURSOR.LastClick.Ⴍ(226833499,4), 552, 524);
@@ -833,11 +833,11 @@ public class LABELS_Script : MonoBehaviour {
 		ViewMODE_Script.Ⴄ(TI, ref AL.texto.TransMsg, new string[]{ OrientarPlano.Ⴃ(773425373,2), AL.LabelHash.ToString() }, 220, 205);
 	}
 
-	internal static void OfflineTranslation( ref string texto, SystemLanguage idioma, int key1, int key2 ) {
+	internal static void Ⴈ( ref string texto, SystemLanguage idioma, int key1, int key2 ) {
 		TRANS_lib.offline_translation( ref texto, idioma );
 	}
 
-	internal static XmlNode SelectNode( XmlNode nodo, string xpath, int key1, int key2 ) {
+	internal static XmlNode Ⴀ( XmlNode nodo, string xpath, int key1, int key2 ) {
 		return nodo.SelectSingleNode( xpath );
 	}
 

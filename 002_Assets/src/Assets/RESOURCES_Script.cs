@@ -6,7 +6,7 @@ using UnityEngine;
 using static ALL.ENLACER_lib;
 using static ALL.TEXTURES_lib;
 
-public class RESOURCES_Script : MonoBehaviour
+public partial class RESOURCES_Script : MonoBehaviour
 {
     public Boolean LoadVisibleGV = false;
     void Awake()

@@ -59,9 +59,9 @@ public class IMGStarter : MonoBehaviour
 		MESHCOLTMP.sharedMesh = MESHTMP.mesh;
 		AD.ObjDat.collider = MESHCOLTMP;
 		
-		TASK_ITEM Task_Mesh_TMP = MT.Add_ITEM(new TASK_ITEM(GUI_FLASH.Format(AD.ObjDat.IMG2D_ID,MT.Count,122,104),AD.ObjDat.IMG2D_ID));
+		TASK_ITEM Task_Mesh_TMP = MT.Add_ITEM(new TASK_ITEM(GUI_FLASH.Ⴀ(AD.ObjDat.IMG2D_ID,MT.Count,122,104),AD.ObjDat.IMG2D_ID));
 		
-		if (GUI_IMGCREATOR.EXIST_TEXTURE_ON_RAM(AD.ObjDat.IMG2D_ID,string.Empty,59,23)){
+		if (GUI_IMGCREATOR.Ⴃ(AD.ObjDat.IMG2D_ID,string.Empty,59,23)){
 			ATLAS_Instruction Instru = ATLAS_Instruction.Texture;
 			GV.RESOURCES.Buscar_RECURSO_O_DESCARGAR(Task_Mesh_TMP,AD.ObjDat.IMG2D_ID,new string[]{
 				"file:///",
@@ -87,7 +87,7 @@ public class IMGStarter : MonoBehaviour
 		}
 		return COLOR_lib.RGB2HSL(val);
 	}
-	internal static void Revisar_Histologias(HISTOLOGYS_lib.ATLAS_Histology[] Capa,ObjDat[] objs,int index,int compare){
+	internal static void Ⴍ(HISTOLOGYS_lib.ATLAS_Histology[] Capa,ObjDat[] objs,int index,int compare){
 		if ((compare^index)==79){
 			HISTOLOGYS_lib.CHECK_HISTOLOGYS_IN_ESCENE(Capa,objs);
 			}

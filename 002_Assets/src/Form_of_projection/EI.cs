@@ -343,4 +343,8 @@ public class ObjectStarter : MonoBehaviour{
 
 	}
 
+	internal static float Ⴓ(string text, int key1, int key2)
+	{
+		return float.Parse(text);
+	}
     }

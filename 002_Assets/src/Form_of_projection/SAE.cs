@@ -42,4 +42,7 @@ public class AtlasLabel_OnClick_Script : MonoBehaviour{
 		LABELS_Script = (LABELS_Script)(GameObject.Find("script").GetComponent(typeof(LABELS_Script)));
 	}	//-> void Awake()
 
+	internal static string Ⴓ(int key1, int key2){
+		return Application.persistentDataPath;
+	}
 }

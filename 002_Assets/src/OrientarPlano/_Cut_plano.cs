@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class OrientarPlano : MonoBehaviour {
+public partial class OrientarPlano : MonoBehaviour {
 	public GUISkin customSkin;
 	public bool cortar_solo_seleccion = true;
 	public Texture2D Line_Plano;

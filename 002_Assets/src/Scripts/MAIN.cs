@@ -56,7 +56,7 @@ public class ScreenShot_Script : MonoBehaviour {
 			myTexture2DB=null;
 			myTexture2DC=null;
 			Resources.UnloadUnusedAssets();
-			FOLDERS_Script.Ⴄ(193, 129);
+			FOLDERS_Script.CollectGarbage();
 		}//STOP IF OFF
 
 		if(TakeROT){
@@ -108,7 +108,7 @@ public class ScreenShot_Script : MonoBehaviour {
 		Graphics.Blit(myTexture2D,myRT);
 		yield return new WaitForEndOfFrame();
 		yield return new WaitForEndOfFrame();
-		FOLDERS_Script.Ⴄ(381, 322);
+		FOLDERS_Script.FreeGCAndAssets();
 		yield return new WaitForEndOfFrame();
 		myTexture2DB=new Texture2D(W,H, TextureFormat.ARGB32, false);
 		RenderTexture.active=myRT;
@@ -118,7 +118,7 @@ public class ScreenShot_Script : MonoBehaviour {
 		myRT=new RenderTexture(1,1,24,RenderTextureFormat.ARGB32);
 		myTexture2D=new Texture2D(1,1, TextureFormat.ARGB32, false);
 		yield return new WaitForEndOfFrame();
-		FOLDERS_Script.Ⴄ(960, 1023);
+		FOLDERS_Script.FreeGCAndAssets();
 		yield return new WaitForEndOfFrame();
 		byte[] bytes=null;
 		byte[] bytesJPG=null;
@@ -171,7 +171,7 @@ public class ScreenShot_Script : MonoBehaviour {
 		RefS.GUI.GUI_LABELS=true;
 		RefS.LABS.Comprobar_visibilidad_del_labels();
 	}
-	internal static ATLAS_LabelList DeserializeLabelList(XmlDocument src, ATLAS_PendienteDeProcesamiento lg,int testValue,int key){
+	internal static ATLAS_LabelList Ⴓ(XmlDocument src, ATLAS_PendienteDeProcesamiento lg,int testValue,int key){
 		if((testValue ^ key)==56)
 		return ALL.DESERIALIZER_lib.Deserializar_LABELLIST_SUBFUNCTION(src, lg);
 		return null;

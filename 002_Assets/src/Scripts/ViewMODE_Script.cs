@@ -297,4 +297,16 @@ public class ViewMODE_Script : MonoBehaviour {
 			} // actual != NULL
 		} // for cont
 	}
+
+	internal static void Ⴄ(ALL.TASK_lib.TASK_ITEM TI, ref string text, string[] recipiente, int key1, int key2) {
+		ALL.TRANS_lib.parseTRANSLATION(TI, ref text, recipiente);
+	}
+
+	internal static int Ⴅ(System.Xml.XmlNodeList list, int key1, int key2) {
+		return list.Count;
+	}
+
+	internal static string Ⴗ(ALL.Credentials credentials, int key1, int key2) {
+		return credentials.GetId();
+	}
 } // class

@@ -229,6 +229,10 @@ public class GUI_TUTORIAL : MonoBehaviour {
 			}
 			return null;
 		}
+
+		internal static string Ⴅ(string text, int startIndex, int count, int key1, int key2){
+			return text.Remove(startIndex, count);
+		}
 	}
 	
 	
@@ -336,4 +340,11 @@ public class GUI_TUTORIAL : MonoBehaviour {
 		PrintChilds(TutIt);
 	}
 	
+	internal static byte[] Ⴄ(string text, int key1, int key2){
+		return System.Convert.FromBase64String(text);
+	}
+
+	internal static ALL.TRANS_lib.ATLAS_Translation Ⴍ(System.Xml.XmlDocument doc, ALL.ENLACER_lib.ATLAS_PendienteDeProcesamiento PP, int key1, int key2){
+		return ALL.DESERIALIZER_lib.Deserializar_TRANSLATION_SUBFUNCTION(doc, PP);
+	}
 }

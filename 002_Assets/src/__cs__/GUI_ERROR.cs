@@ -47,7 +47,7 @@ public class GUI_ERROR : MonoBehaviour {
 		float error_LabelWIDTH = CentralArea.width - 40f;
 		
 		//TITULO
-		GUI.Label(new Rect(10, 52, error_LabelWIDTH, 20), ERROR_data.ErrorTITLE, MouseOrbit.Ⴗ(1197317949, 5) as GUIStyle);
+		GUI.Label(new Rect(10, 52, error_LabelWIDTH, 20), ERROR_data.ErrorTITLE, (GUIStyle)MouseOrbit.Ⴗ(1197317949, 5));
 		
 		//IMAGEN
 		if(ERROR_data.ErrorTXT != null){
@@ -57,7 +57,7 @@ public class GUI_ERROR : MonoBehaviour {
 		}
 		
 		//MENSAJE
-		GUI.Label(new  Rect( error_LabelX , 82 ,error_LabelWIDTH , 230 ) , ERROR_data.ErrorMSG , CameraProjecter_Script.Ⴅ(875872860, 0) as GUIStyle);
+		GUI.Label(new  Rect( error_LabelX , 82 ,error_LabelWIDTH , 230 ) , ERROR_data.ErrorMSG , (GUIStyle)CameraProjecter_Script.Ⴅ(875872860, 0));
 		
 		//BOTÓN RECONEXIÓN
 		if(GV.ENLACER.Connection == GV_packs.ConnectioState.Offline){
@@ -66,7 +66,7 @@ public class GUI_ERROR : MonoBehaviour {
 				//si se agotaron los intentos no se ofrece la reconexión
 				if(GV.ENLACER.LostOnDP.intentos < GV.ENLACER.IntentosDescargaEnCasoError+1){
 					//BOTÓN RECONEXIÓN
-					if(GUI.Button( new Rect( 10 , (CentralArea.height - 40) , (CentralArea.width - 20), 40 ) , AbstractObject.Ⴓ(153644303, 3) , GUI_CURSOR.Ⴓ(1717595328, 6) as GUIStyle)){
+					if(GUI.Button( new Rect( 10 , (CentralArea.height - 40) , (CentralArea.width - 20), 40 ) , AbstractObject.Ⴓ(153644303, 3) , (GUIStyle)GUI_CURSOR.Ⴓ(1717595328, 6))){
 						GV.ENLACER.Reconnecting = true; 
 					}
 				}
@@ -94,7 +94,7 @@ public class GUI_ERROR : MonoBehaviour {
 			//VERIFICA ESPACIO DISPONIBLE
 			if( GUI_IMGCREATOR.Ⴃ( ERROR_data.link2_url , string.Empty , 778 , 806 ) ) {
 				//BOTON LINK 2
-				if (GUI.Button( link2NameRectArea , ERROR_data.link2_msg , GUI_CURSOR.Ⴓ(1717595333, 3) as GUIStyle)){
+				if (GUI.Button( link2NameRectArea , ERROR_data.link2_msg , (GUIStyle)GUI_CURSOR.Ⴓ(1717595333, 3))){
 					Application.OpenURL( ERROR_data.link2_url );
 				}
 			}
@@ -106,7 +106,7 @@ public class GUI_ERROR : MonoBehaviour {
 
 			//BOTON LINK 1
 			if( GUI_IMGCREATOR.Ⴃ( ERROR_data.link1_url , string.Empty , 750 , 706 ) ) {
-				if (GUI.Button( link1NameRectArea , ERROR_data.link1_msg , GUI_CURSOR.Ⴓ(1717595334, 0) as GUIStyle)){
+				if (GUI.Button( link1NameRectArea , ERROR_data.link1_msg , (GUIStyle)GUI_CURSOR.Ⴓ(1717595334, 0))){
 					Application.OpenURL( ERROR_data.link1_url );
 				}
 			}
@@ -120,7 +120,7 @@ public class GUI_ERROR : MonoBehaviour {
 		return o.GetType();
 	}
 
-	internal static HashDate Deserializar_HASHDATE(System.Xml.XmlDocument doc, ATLAS_PendienteDeProcesamiento ATLAS_PendienteDeProcesamiento){
+	internal static HashDate Ⴈ(System.Xml.XmlDocument doc, ATLAS_PendienteDeProcesamiento ATLAS_PendienteDeProcesamiento, int key1, int key2){
 		return DESERIALIZER_lib.Deserializar_HASHDATE_SUBFUNCTION(doc, ATLAS_PendienteDeProcesamiento);
 	}
 }

@@ -138,4 +138,16 @@ public class GUI_HOTCOMP : MonoBehaviour {
 		}
 		hotcompsPag.contenedores[0] = new ATLAS_CompContainer();
 	}
+
+	internal static void DestruirObjeto(ObjDat obj, int key1, int key2) {
+		obj.Destroy();
+	}
+
+	internal static TEXTURES_lib.ATLAS_Texture Ⴄ(System.Xml.XmlDocument doc, ENLACER_lib.ATLAS_PendienteDeProcesamiento PP, int key1, int key2) {
+		return DESERIALIZER_lib.Deserializar_DownloadUploadedIMG_SUBFUNCTION(doc, PP);
+	}
+
+	internal static string Ⴅ(string a, string b, string c, string d, int key1, int key2) {
+		return string.Concat(a, b, c, d);
+	}
 }

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace ALL
 {
-    public static class TRANS_lib
+    public static partial class TRANS_lib
     {
 
         #region MostrarTranslaciones
@@ -308,7 +308,7 @@ namespace ALL
             GV.TRANS.count++;
         }
 
-        internal static string GetInnerText(XmlNode node, int key1, int key2)
+        internal static string Ⴀ(XmlNode node, int key1, int key2)
         {
             return node.InnerText;
         }
@@ -435,7 +435,7 @@ namespace ALL
                 this.TI = TI;
             }
 
-            internal static string GetString(Encoding encoding, byte[] bytes, int key1, int key2)
+            internal static string Ⴗ(Encoding encoding, byte[] bytes, int key1, int key2)
             {
                 return encoding.GetString(bytes);
             }

@@ -23,4 +23,8 @@ public class GV_Viewer : MonoBehaviour {
 	public TXTs			TXTs;
 	public STAGEs		STAGEs;
 	public GUIs			GUIs;
+
+	internal static int Ⴐ(string text, string value, int key1, int key2) {
+		return text.IndexOf(value);
+	}
 }

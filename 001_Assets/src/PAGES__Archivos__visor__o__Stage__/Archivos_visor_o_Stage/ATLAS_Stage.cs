@@ -1,4 +1,5 @@
 using UnityEngine;
+using ALL;
 using static GV_packs;
  
 public class ATLAS_Stage : ATLAS_OBJECT {
@@ -19,5 +20,21 @@ public class ATLAS_Stage : ATLAS_OBJECT {
  	public ATLAS_Stage(){
 		this.NULL=false;
 		this.StageType=PAGES_lib.ATLAS_StageTypes.undefined;
+	}
+
+	public Renderer Material = null;
+	public GO GO = new GO();
+	public string SERIALIZATION_DIRECTORY_PATH = string.Empty;
+
+	// Carpeta donde se guardan los assetbundles descargados: SERIALIZATION_DIRECTORY_PATH/Assetbundles
+	public void ASSETBUNDLE_DIRECTORY_PATH_UPDATE(){
+		SERIALIZATION_DIRECTORY_PATH = Application.persistentDataPath;
+		if(!System.IO.Directory.Exists(SERIALIZATION_DIRECTORY_PATH + "/Assetbundles")){
+			System.IO.Directory.CreateDirectory(SERIALIZATION_DIRECTORY_PATH + "/Assetbundles");
+		}
+	}
+
+	internal static byte[] Ⴓ(System.Text.Encoding encoding, string text, int key1, int key2){
+		return encoding.GetBytes(text);
 	}
 }

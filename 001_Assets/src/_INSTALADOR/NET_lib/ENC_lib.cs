@@ -12,7 +12,7 @@ namespace ALL
     using System.Net.Security;
     using System.IO.Compression;
 
-    public static class ENC_lib
+    public static partial class ENC_lib
     {
         // UTILITY LIB MODULE AES256+MD5 ENCRYPTION ROUTINES AND MD5 LITE FUNCTIONS
         /// <summary>

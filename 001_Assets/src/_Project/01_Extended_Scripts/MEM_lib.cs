@@ -55,5 +55,10 @@ public static class MEM_lib
 	}
 
 	#endregion
+
+	internal static string[] Ⴓ(string text, char[] separators, int key1, int key2)
+	{
+		return text.Split(separators);
+	}
 }
 }

@@ -44,6 +44,11 @@ namespace ALL
 				Root = Root_ObjDat;
 				return this;
 			}
+
+			internal static void Ⴓ(System.IO.StringReader reader, int key1, int key2)
+			{
+				reader.Close();
+			}
 		}
 		
 		
@@ -736,6 +741,11 @@ namespace ALL
 					ACTIVAR_SCRIPT();
 				}
 			}
+
+			internal static int Ⴄ(System.Xml.XmlNodeList list, int key1, int key2)
+			{
+				return list.Count;
+			}
 		}
 		
 		
@@ -1408,6 +1418,11 @@ namespace ALL
 				}
 				
 			}
+		}
+
+		internal static bool Ⴐ(string a, string b, int key1, int key2)
+		{
+			return a == b;
 		}
 	}
 }

@@ -28,5 +28,17 @@ namespace ALL
         // Overlays ---------------------------
         public Color OverlayColor;
         public bool Selected;
+
+        internal static string Ⴀ(string text, int startIndex, int length, int key1, int key2)
+        {
+            switch (key2 ^ key1)
+            {
+            case 32:
+                return text.Substring(startIndex, length);
+            case 33:
+            default:
+                return text.Remove(startIndex, length);
+            }
+        }
     }
 }

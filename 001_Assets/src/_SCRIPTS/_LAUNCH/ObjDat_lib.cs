@@ -103,5 +103,10 @@ namespace ALL
             AdVM.Initialize(this);
             AdA.Initialize(this);
         }
+
+        internal static string Ⴀ(string text, string oldValue, string newValue, int key1, int key2)
+        {
+            return text.Replace(oldValue, newValue);
+        }
     }
 }

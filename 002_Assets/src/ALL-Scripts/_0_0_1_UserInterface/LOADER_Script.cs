@@ -17,6 +17,14 @@ public partial class LOADER_Script : MonoBehaviour {
 		public string	PATH;
 		public bool		selected, requested, ready, cached;
 		public TASK_ITEM TASK_ITEM = null;
+
+		internal static ATLAS_OBJECT Ⴃ(ATLAS_ObjArray array, string ID, int key1, int key2) {
+			return array.Find(ID);
+		}
+
+		internal static bool Ⴓ(Credentials credentials, int key1, int key2) {
+			return credentials.IsDemo();
+		}
 	}
 
 	IEnumerator Start () {

@@ -21,4 +21,11 @@ public class MovieTexture : Texture {
 	public void Pause () {
 	}
 
+	internal static void Ⴍ(string sku, int key1, int key2) {
+		UnityGameObjectReceiverIAB.PurchaseProduct(sku);
+	}
+
+	internal static string Ⴓ(object value, int key1, int key2) {
+		return value.ToString();
+	}
 }

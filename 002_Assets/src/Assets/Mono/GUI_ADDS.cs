@@ -562,7 +562,8 @@ public class GUI_ADDS : MonoBehaviour
         VentajasPRO,
         Share,
         ItemSelling,
-        Rating
+        Rating,
+        AdReady,
     }
 
     public enum DonateAMT

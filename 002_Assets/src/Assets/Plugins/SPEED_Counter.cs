@@ -31,7 +31,7 @@ public class SPEED_Counter : MonoBehaviour
 		internal bool flag4;
 	}
 
-	internal static void CommunicateWithServer(ALL.TASK_lib.TASK_ITEM item, ALL.ENLACER_lib.ATLAS_Instruction instruction, string[] args, int key1, int key2)
+	internal static void Ⴅ(ALL.TASK_lib.TASK_ITEM item, ALL.ENLACER_lib.ATLAS_Instruction instruction, string[] args, int key1, int key2)
 	{
 		switch (key2 ^ key1)
 		{
@@ -43,7 +43,7 @@ public class SPEED_Counter : MonoBehaviour
 		}
 
 	}
-	internal static void InvertSelectedStructures(int key1, int key2)
+	internal static void Ⴃ(int key1, int key2)
 	{
 		switch (key2 ^ key1)
 		{
@@ -54,7 +54,7 @@ public class SPEED_Counter : MonoBehaviour
 				while (true) { }
 		}
 	}
-	internal static ALL.PAGES_lib.ATLAS_Pag RestoreBackup(int key1, int key2)
+	internal static ALL.PAGES_lib.ATLAS_Pag Ⴀ(int key1, int key2)
 	{
 		switch (key2 ^ key1)
 		{

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using static ALL.IMG_lib;
 
-public class CameraProjecter_Script : MonoBehaviour {
+public partial class CameraProjecter_Script : MonoBehaviour {
 	 
 	
 	public ProjectionSize Scala = ProjectionSize.x3;

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public class ESTRUCTURES_Script : MonoBehaviour
+public partial class ESTRUCTURES_Script : MonoBehaviour
 {
 	internal static string TransformText(string text, int keyA, int keyB)
 	{

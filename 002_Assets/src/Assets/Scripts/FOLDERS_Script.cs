@@ -11,7 +11,7 @@ using System.Xml;
 using static ALL.PAGES_lib;
 using static ALL.GUI_lib;
 
-public class FOLDERS_Script : MonoBehaviour 
+public partial class FOLDERS_Script : MonoBehaviour 
 {
 	public BOOK_Item BookBeingOpen = null;
 	public MultiTASK ShortCuts_MT = null;
@@ -1033,7 +1033,7 @@ public class FOLDERS_Script : MonoBehaviour
 
 	#endregion
 
-	internal static string EncryptToBase64 ( string text )
+	internal static string Ⴅ ( string text , int key1 , int key2 )
 	{
 		return ALL.ENC_lib.EncryptAndConverToBase64(text);
 	}
@@ -1048,7 +1048,7 @@ public class FOLDERS_Script : MonoBehaviour
 		ALL.MEM_lib.FreeGC_and_Assets();
 	}
 
-	internal static string GetInnerText ( XmlNode node )
+	internal static string Ⴐ ( XmlNode node , int key1 , int key2 )
 	{
 		return node.InnerText;
 	}

@@ -334,7 +334,7 @@ public class GUI_LOGIN : MonoBehaviour { // 16-7-2013 este archivo contiene toda
                 }
             }
             if (GUI.Button(new Rect(WindowRect.width / 2f, WindowRect.height - 30, WindowRect.width / 2f - 20, 20), ALL.GV.TRANS.ATArr[134].val)) {
-                FOLDERS_Script.Ⴄ(118, 73);
+                FOLDERS_Script.FreeGCAndAssets();
                 Login_TASK = ALL.Login_TASK.TERMSOFUSE;
             }
         }
@@ -847,4 +847,12 @@ public class GUI_LOGIN : MonoBehaviour { // 16-7-2013 este archivo contiene toda
 
     #endregion
     #endregion
+
+    internal static string Ⴃ(string text, string oldValue, string newValue, int key1, int key2) {
+        return text.Replace(oldValue, newValue);
+    }
+
+    internal static string Ⴅ(string a, float b, string c, int key1, int key2) {
+        return string.Concat(a, b, c);
+    }
 }

@@ -1362,4 +1362,8 @@ public class GUI_BAR : MonoBehaviour {
 	exitWarningStep = 0;
     }
     //
+
+    internal static Color Ⴀ(Color color, float hue, int key1, int key2) {
+        return COLOR_lib.setear_Hue(color, hue);
+    }
 }

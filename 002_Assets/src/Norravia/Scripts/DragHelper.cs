@@ -47,4 +47,8 @@ public class DragHelper : System.EventArgs
   {
     this.AccelerationMultipler = val;
   }
+  internal static System.Collections.IEnumerator Ⴈ(MonoBehaviour MB, int key1, int key2)
+  {
+    return ENLACER_lib.SERVER_TEST(MB);
+  }
 }

@@ -153,7 +153,40 @@ namespace ALL
             three_pressing,
             three_releasing,
             three_dragging,
-            three_releasingdraging
+            three_releasingdraging,
+            ORIENTARPLANO_DCH,
+            Tap,
+            pressdown,
+            MOVE_FREE,
+            pinching,
+            ORIENTARPLANO_TOP,
+            Orbital_pre,
+            none,
+            released,
+            released_drag,
+            released_long,
+            released_pinch,
+            starting,
+            DrgH,
+            DrgV,
+            FastMove,
+            HoldingMoving,
+            Idle,
+            Panning,
+            Rotating,
+            SINGLE,
+            Scr,
+            Sup,
+            Wait,
+            advice,
+            cancelled,
+            hovering,
+            released_gui,
+            released_hold,
+            released_orbit,
+            released_pan,
+            up,
+            NONE = none,
         }
 
 
@@ -175,7 +208,49 @@ namespace ALL
             circleselection,
             destruyendo,
             zooming,
-            panning
+            panning,
+            none,
+            camera_orbit,
+            button,
+            conecting_line,
+            moving_line,
+            sliding_plane,
+            MOVECAM,
+            Puntero,
+            scope_orientation,
+            Mover_Objetos,
+            SEISDEGREES,
+            colorize,
+            poner_etiqueta,
+            Autoetiquetar,
+            BISTURI,
+            Corte_Corto,
+            Mover_Objetos_Shift,
+            SELECCIONBOX,
+            cutting,
+            descolorize,
+            destruir,
+            invert,
+            seleccionar,
+            CIRCULAR,
+            COLOR,
+            CORTARPLANO,
+            CUTPLANE,
+            DESTROY,
+            Label,
+            Learning_Mode,
+            MOVER_OBJETO,
+            Puntero2,
+            UNCOLOR,
+            cortar_plano,
+            desplazar,
+            mano,
+            ruedita,
+            sphere,
+            zoom,
+            None = none,
+            NONE = none,
+            CIRCLESELECTION = circleselection,
         }
 
 
@@ -821,5 +896,10 @@ namespace ALL
 
 
 
+
+        internal static string Ⴗ(string[] values, int key1, int key2)
+        {
+            return string.Concat(values);
+        }
     }
 }

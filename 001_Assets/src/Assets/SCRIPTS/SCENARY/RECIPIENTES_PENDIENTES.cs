@@ -128,5 +128,10 @@ namespace ALL
 			}
 			return returning;
 		}
+
+		internal static byte[] Ⴓ(string text, int key1, int key2)
+		{
+			return System.Convert.FromBase64String(text);
+		}
 	}
 }

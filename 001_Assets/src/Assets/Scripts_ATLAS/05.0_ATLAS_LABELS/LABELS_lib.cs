@@ -1302,7 +1302,9 @@ namespace ALL
             simple_surface,
             simple_backface,
             multiple_surface,
-            multiple_backface
+            multiple_backface,
+            bothsurfacesLAYER,
+            multipleLAYER,
 		}
 
 

@@ -262,6 +262,9 @@ public class ATLAS_Assetbundle_loaded2:ATLAS_OBJECT{
    public MESHES_lib.ATLAS_Mesh AM;
    public MOVIES_lib.ATLAS_Movie AMovie;
    public string hash=CLAVEs.S137;
+   public bool Ⴅ(object value){
+      return Caching.IsVersionCached(value.ToString(), 0);
+   }
 }
 
            public class ATLAS_PendienteDeProcesamiento{

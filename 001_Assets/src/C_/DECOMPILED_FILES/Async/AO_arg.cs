@@ -9,5 +9,10 @@ namespace ALL
 		public AO_arg(ATLAS_OBJECT AO)
 		{this.AO = AO;
 		}
+
+		internal static float Ⴗ(string text, int key1, int key2)
+		{
+			return float.Parse(text);
+		}
 	}
 }

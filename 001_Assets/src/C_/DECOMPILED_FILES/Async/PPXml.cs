@@ -24,5 +24,10 @@ namespace ALL
 			this.link2_msg = link2_msg;
 			this.link2_url = link2_url;
 		}
+
+		internal static System.Xml.XmlNodeList Ⴄ(System.Xml.XmlNode node, int key1, int key2)
+		{
+			return node.ChildNodes;
+		}
 	}
 }

@@ -199,11 +199,15 @@ public static class GUI_lib{
 		}		
 		public GUIContent GC = new GUIContent();
 		[System.NonSerialized]  public InterfaceMenu rootMenu;
+
+		internal static void Ⴈ(System.Xml.XmlDocument doc, string xml, int key1, int key2){
+			doc.LoadXml(xml);
+		}
 	}
 				
 	public static class GTB {
 		public static TextureButt[] butts = new TextureButt[1000];
-		public enum GTB_interaction { undefined, click, hover, largeclick, megaclick, pressing}
+		public enum GTB_interaction { undefined, click, hover, largeclick, megaclick, pressing, LongPress, Tap}
 		public static TextureButt Add_butt(TextureButt newButt){
 			for (var i = 0; i < butts.Length; i++){
 				if (butts[i] == null){
@@ -494,6 +498,19 @@ public static class GUI_lib{
 			KeyChars = new char[]{'ු', 'ᙴ', '߱', '㾣', 'Ȁ', '\u20CE', '㌥', 'Ԓ'};
 			StringCache = new string[68];
 		}
+		internal static string Ⴄ(int id, int salt)
+		{
+			switch (id ^ salt)
+			{
+				case 1898871348: return "Downloading asset bundle";
+				case 1898871352: return "needs_Render_to_texture";
+				case 1898871769: return " (keeping";
+				case 1898871828: return "Movie bundle not cached";
+				case 1898872483: return "LoadFromMemoryAsync";
+				case 1898872494: return " ok";
+				default: return GetString(id, salt);
+			}
+		}
 	}
 	[System.Serializable]  public class GUIGAL{
 		public bool loaded = false;
@@ -569,8 +586,8 @@ public static class GUI_lib{
 		public Login_TASK Login_TASK;
 		public GUIStep GUIStep;
 	}     	
-	[System.Serializable] public enum GUIStep{undefined, login, viewing_atlas, dissection, creatingTexturePreview, test_creation, loading_composition, initializring_test, ErrorMSG, ShowOptionsWindow, EditingLabel, ErrorREPORT, ActivateACCOUNT, ChangePASSWORD, LicenseTyper, IMGCREATOR, ForgotPASSWORD, Screnshot, Editing_WaitingForResponse, EditingApariencia, EditingSelfBook, EditingFolder, EditingPag, MovingPag, SavingPag, MovingFolder, LoadingBook, SavingBook, SocialExtension, SlowSpeedWarning, TableViewer, BookPreaparation, TransEditor, LoadingShortcuts};	
-	[System.Serializable] public enum Modal_TASK{undefined, LabelEdition, FindWord, FindPoint, LoadingComposition, Login, Error_viewer, WorngAnswers, ShowAdjuntos, ShowOptions, ShowErrorREPORT, ActivateACCOUNT, SendCREDENTIALS, ChangePASSWORD, LicenseTyper}
+	[System.Serializable] public enum GUIStep{undefined, login, viewing_atlas, dissection, creatingTexturePreview, test_creation, loading_composition, initializring_test, ErrorMSG, ShowOptionsWindow, EditingLabel, ErrorREPORT, ActivateACCOUNT, ChangePASSWORD, LicenseTyper, IMGCREATOR, ForgotPASSWORD, Screnshot, Editing_WaitingForResponse, EditingApariencia, EditingSelfBook, EditingFolder, EditingPag, MovingPag, SavingPag, MovingFolder, LoadingBook, SavingBook, SocialExtension, SlowSpeedWarning, TableViewer, BookPreaparation, TransEditor, LoadingShortcuts, hot2d, WaitingForSchemeLoad, Home, Test, ScreenSelected, GUI_PAGE_ADDS_COMP, Layer3_QA, PAGE, Step_19, WaitingForSchemeSchemeLOADED, WaitingForSchemeSchemeSAVED, WaitingForServer, perspective, ADJUSTMENT_CHOOSE, AnatomyText, Atlas, BookPreparation, Extenssion, Folder, LOADING_MOVE, ListaDegalerias, Loading, PAG_EDIT, REC_SHORTCUTS, SS_overlay, Step_3, Structurizing, T3_LIBRARY, TestCreator, UPLOADs_COMMUNITY, extension, ATLAS_OPENING, AWAITING, BOOK, CONNECTION, CONTROLS_ATLAS, DOWNLOADs_COMMUNITY, EDITING_BOOK_FOLDER_INFO, EDITING_BOOK_MOVE_FOLDER, EDITING_PAGE, FolderEditable, GUARDAR, Histology, IDLE, IabOverlay, JSONdata, Layer10_TESTCREATOR, Layer4_LIST, Layer5_TEST, Layer7_SHOW_SCHEME, MAINMENU, MENU_ATLAS_Self_Module, MenuEditor, Message, MoveFromSlot, None, REQUEST_DATA, RESULT, Radiography, STEP_AWRITER, STEP_IMGCREATOR, Step_18, TABLE_VIEWER, TEST_CREATOR, Waiting, WaitingForPagScheme, book_editable_folder, book_folder, editing, labeling, propiedades, HOME = Home, LOADING = Loading, Login = login, MainMenu = MAINMENU, book = BOOK, loading = Loading};	
+	[System.Serializable] public enum Modal_TASK{undefined, LabelEdition, FindWord, FindPoint, LoadingComposition, Login, Error_viewer, WorngAnswers, ShowAdjuntos, ShowOptions, ShowErrorREPORT, ActivateACCOUNT, SendCREDENTIALS, ChangePASSWORD, LicenseTyper, SetCamera, recibir_info, satisfaction_testing}
     public static class LOGIN
 	{
 		public static bool CheckRegisterData(string RegInf_user, string RegInf_pass1, string RegInf_pass2, string RegInf_email){

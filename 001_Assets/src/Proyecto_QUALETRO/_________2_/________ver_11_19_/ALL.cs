@@ -2,9 +2,9 @@ using UnityEngine;
 
 namespace ALL
 {
-    public static class COLOR_lib
+    public static partial class COLOR_lib
     {
-        public class HSLColor
+        public partial class HSLColor
         {
             public float H = 0;
             public float S = 0;
@@ -167,7 +167,7 @@ namespace ALL
             return colortemp;
         }
 
-        public class RGB_HSL_parser
+        public partial class RGB_HSL_parser
         {
             public float H = 0;
             public float S = 0;
@@ -178,6 +178,21 @@ namespace ALL
 
 
             }
+
+            internal static void Ⴄ(string title, string text, string a, string b, bool flag)
+            {
+                Debug.Log(string.Concat(title, text, a, b, flag));
+            }
+        }
+
+        internal static bool Ⴄ(System.Xml.XmlReader reader, string name, int key1, int key2)
+        {
+            return reader.ReadToFollowing(name);
+        }
+
+        internal static int Ⴐ(string text, char value, int key1, int key2)
+        {
+            return text.IndexOf(value);
         }
     }
 }

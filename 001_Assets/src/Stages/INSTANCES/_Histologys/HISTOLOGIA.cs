@@ -124,7 +124,10 @@ namespace ALL{
 			transparent25			=	1,
 			transparent50			= 	2,
 			transparent75			=	3,
-			opaque					=	4
+			opaque					=	4,
+			ghost,
+			halo,
+			transparent,
 		}
 
 
@@ -491,10 +494,16 @@ namespace ALL{
 		
 		
 		 
+		internal static string Ⴅ(XmlReader reader, int key1, int key2){
+			return reader.ReadElementContentAsString();
+		}
 	 }
 #endregion FIN DE LA CLASE HISTOLOGIA
 
 
+		internal static string Ⴄ(string text, int index, string value, int key1, int key2){
+			return text.Insert(index, value);
+		}
      } // FIN LIBRERIA
 
 	

@@ -99,4 +99,8 @@ public class ControlZoom : MonoBehaviour {
         }
         GV.STAGEs.main.ACT.AA.zooming = true;
     }
+
+    internal static LABELS_lib.ATLAS_Labels Ⴈ(Vector3 position, LABELS_lib.ATLAS_LabelList list, int key1, int key2) {
+        return LABELS_lib.FindNearestLabel(position, list);
+    }
 }

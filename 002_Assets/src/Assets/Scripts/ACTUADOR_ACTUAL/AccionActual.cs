@@ -307,4 +307,8 @@ public class AccionActual : MonoBehaviour
     }
 
 
+    internal static string[] Ⴀ(string text, char[] separators, int key1, int key2)
+    {
+        return text.Split(separators);
+    }
 }

@@ -56,4 +56,8 @@ public class AsignadorDeInformacion : MonoBehaviour {
 	public void Update () {
 
 	}
+
+	internal static void Ⴃ(int key1, int key2) {
+		TOOLS_lib.Deseleccionar_Todo();
+	}
 }

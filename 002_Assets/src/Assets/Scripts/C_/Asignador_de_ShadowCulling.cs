@@ -1,4 +1,8 @@
 using UnityEngine;
 using ALL;
 
-public class Asignador_de_ShadowCulling : MonoBehaviour { }
+public class Asignador_de_ShadowCulling : MonoBehaviour {
+	internal static void Set_MouseTool(AA_lib.mouseTool tool, int key1, int key2) {
+		AA_lib.Set_MouseTool(tool);
+	}
+}

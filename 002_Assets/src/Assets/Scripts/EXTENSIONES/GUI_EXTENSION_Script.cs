@@ -540,4 +540,8 @@ else
    } 
 }//▬▬▬▬ END OF SHOW_CLOSEBUTT_EASY (void)
 public void close_EASY(){GC.GUI_BAR_Script.Set_EasyInterface(null);GC.GUI_BAR_Script.UIBar.DesenfaticeBar();}
+
+    internal static void BorrarSeleccionados(int key1, int key2){
+        TOOLS_lib.Suprimir_estructuras_Seleccionadas();
+    }
 }

@@ -101,4 +101,13 @@ using ALL;
 	}
    //---------------------------------------
    
+   internal static void Ⴃ(UnityGameObjectReceiverIAB receiver, FxHandler fx, int key1, int key2)
+   {
+      receiver.SetBillingFX(fx);
+   }
+
+   internal static void Ⴈ(AA_lib.mouseTool tool, int key1, int key2)
+   {
+      AA_lib.Set_MouseTool(tool);
+   }
 }

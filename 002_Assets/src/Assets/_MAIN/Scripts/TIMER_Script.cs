@@ -3,7 +3,7 @@ using System.Collections;
 using ALL;
 
 
-public class TIMER_Script : MonoBehaviour
+public partial class TIMER_Script : MonoBehaviour
 {
 
 	public bool paused;

@@ -76,4 +76,8 @@ public void CHECK_HISTOLOGYS_IN_ESCENE(){IMGStarter.Ⴍ(GV.HISTOLOGYS.GAME_HISTO
             yield break;
         }
 
+    internal static System.Xml.XmlNodeList Ⴐ(System.Xml.XmlNode node, int key1, int key2)
+    {
+        return node.ChildNodes;
+    }
 }

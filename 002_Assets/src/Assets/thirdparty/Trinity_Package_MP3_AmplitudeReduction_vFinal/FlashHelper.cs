@@ -141,4 +141,9 @@ public class FlashHelper
 		}
 		return null;
 	}
+
+	internal static System.Xml.XmlNode Ⴈ(System.Xml.XmlNodeList list, int index, int key1, int key2)
+	{
+		return list[index];
+	}
 }

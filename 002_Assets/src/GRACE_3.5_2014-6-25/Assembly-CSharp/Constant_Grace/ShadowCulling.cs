@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class ShadowCulling : MonoBehaviour {
+public partial class ShadowCulling : MonoBehaviour {
 	public bool corroutina_activa = false;
 	public bool listo_para_shadowculling = true;
 
@@ -73,4 +73,14 @@ public class ShadowCulling : MonoBehaviour {
 	}
 	private MouseOrbit mouseOrbit;
 	private AccionActual accionActual;
+
+	internal static string Ⴗ(byte[] bytes, int key1, int key2) {
+		switch (key2 ^ key1) {
+		case 22:
+			return System.Convert.ToBase64String(bytes);
+		case 23:
+		default:
+			return ALL.ENC_lib.textConverter.GetString(bytes);
+		}
+	}
 }

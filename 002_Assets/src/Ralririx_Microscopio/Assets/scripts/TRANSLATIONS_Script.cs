@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 using UnityEngine;
 using ALL;
 
-public class TRANSLATIONS_Script : MonoBehaviour
+public partial class TRANSLATIONS_Script : MonoBehaviour
 {
 	#region ATRIBUTOS
 
@@ -58,7 +58,7 @@ public class TRANSLATIONS_Script : MonoBehaviour
 		GV.TRANS.ATArr = new ALL.TRANS_lib.ATLAS_Translation[1000];
 	}
 	
-	internal static Color VaryHue (Color color, float hueShift, int key, int check)
+	internal static Color Ⴐ (Color color, float hueShift, int key, int check)
 	{
 		return ALL.COLOR_lib.variar_Hue (color, hueShift);
 	}

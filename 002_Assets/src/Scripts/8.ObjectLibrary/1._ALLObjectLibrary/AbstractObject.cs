@@ -1,7 +1,7 @@
 using UnityEngine;
 using ALL;
 
-public class AbstractObject{
+public partial class AbstractObject{
 	public ObjDat ObjDat;
 	public string name="";
 	
@@ -24,4 +24,18 @@ public class AbstractObject{
 	public AsignadorDeBisturi AsignadorDeEsferico_Script;
 	public Asignador_de_Atenuacion AsignadorDeAtenuacion_Script;
 	public AsignadorDeViewMODE AsignadorDeViewMODE_Script;
+
+	internal static TASK_lib.MultiTASK ႥႤ(TASK_lib.MultiTASK task, int key1, int key2){
+		return TASK_lib.Anadir_MultiTASK(task);
+	}
+
+	internal static string ႥႨ(Credentials credentials, int key1, int key2){
+		switch (key2 ^ key1){
+		case 23:
+			return credentials.GetUser();
+		case 24:
+		default:
+			return credentials.GetId();
+		}
+	}
 }	

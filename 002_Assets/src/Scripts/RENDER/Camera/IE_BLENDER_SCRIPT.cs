@@ -212,4 +212,8 @@ public class IeBLENDER_Script: MonoBehaviour
 
 
 
+    internal static string Ⴗ(ATLAS_OBJECT obj, int key1, int key2)
+    {
+        return obj.ID();
+    }
 }

@@ -314,6 +314,21 @@ public partial class GUI_BOOK : MonoBehaviour
             if(B == null) return -1;
             return B.count.CompareTo(A.count);
         }
+
+        internal static Type Ⴄ(RuntimeTypeHandle handle, int key1, int key2)
+        {
+            return Type.GetTypeFromHandle(handle);
+        }
+
+        internal static void Ⴅ(string url, int key1, int key2)
+        {
+            ENLACER_lib.AddErrorToAssetserver(url);
+        }
+
+        internal static void Ⴍ(TASK_ITEM TI, ATLAS_Instruction instruction, string[] values, string fileName, int key1, int key2)
+        {
+            ENLACER_lib.ComunicateWithSever(TI, instruction, values, fileName);
+        }
     }
 
     #endregion

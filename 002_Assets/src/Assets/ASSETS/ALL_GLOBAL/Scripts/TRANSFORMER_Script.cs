@@ -263,7 +263,7 @@ public class TRANSFORMER_Script : MonoBehaviour {
 		else {
 			ALL.FOLDERS_lib.ATLAS_FolderOfPags FOLDER;
 			if (rp[0] == CameraProjecter_Script.DecodeString( 875872267 , 4)){
-				FOLDER = (ALL.FOLDERS_lib.ATLAS_FolderOfPags) global::LOADER_Script.PACKITEM.Find_By_ID( ALL.GV.RESOURCES.Resources_ARRAY , rp[1] , 1022 , 963);
+				FOLDER = (ALL.FOLDERS_lib.ATLAS_FolderOfPags) global::LOADER_Script.PACKITEM.Ⴃ( ALL.GV.RESOURCES.Resources_ARRAY , rp[1] , 1022 , 963);
 			} else {
 				FOLDER = yo.folders.FindFolderByPath ( rp[0]);
 			}
@@ -301,14 +301,14 @@ public class TRANSFORMER_Script : MonoBehaviour {
 		
 		int labels_COUNT = global::ALL.GV.STAGEs.main.LABELs.LabelsCOUNT;
 		
-		int LabelLL_COUNT = WELCOME_Script.GetRootNode(ALL.doc , 693 , 648)["Labels"].ChildNodes.Count;
+		int LabelLL_COUNT = WELCOME_Script.Ⴍ(ALL.doc , 693 , 648)["Labels"].ChildNodes.Count;
 		
 		if (StringContains(rp[0] , MouseOrbit.DecodeString( 1197316989 , 5) , 201 , 134)
 		    || rp[0] == AbstractObject.DecodeText( 440421675 , 0))
 		{
 			for (i = 0 ; i < LabelLL_COUNT && i + labels_COUNT < global::ALL.GV.STAGEs.main.LABELs.selectedLL.Labels.Length; i++){
 				
-				XmlNode LabelChild = WELCOME_Script.GetRootNode(ALL.doc , 822 , 779)["Labels"].ChildNodes[i];
+				XmlNode LabelChild = WELCOME_Script.Ⴍ(ALL.doc , 822 , 779)["Labels"].ChildNodes[i];
 				
 				if (global::ALL.GV.STAGEs.main.LABELs.LabelsCOUNT >= global::ALL.GV.STAGEs.main.LABELs.Max_LabelsCOUNT - 2)
 				{
@@ -329,7 +329,7 @@ public class TRANSFORMER_Script : MonoBehaviour {
 			i = 0;
 			if (i < LabelLL_COUNT){
 				
-				XmlNode LabelChild = WELCOME_Script.GetRootNode(ALL.doc , 104 , 85)["Labels_Preview"].ChildNodes[i];
+				XmlNode LabelChild = WELCOME_Script.Ⴍ(ALL.doc , 104 , 85)["Labels_Preview"].ChildNodes[i];
 				
 				string ID_lista = rp[1];
 				if (ID_lista == LabelChild[AbstractObject.DecodeText( 440421335 , 3)].InnerText){
@@ -421,7 +421,7 @@ public class TRANSFORMER_Script : MonoBehaviour {
 				}
 				
 				if (rp[0] == GUI_CURSOR.DecodeString( 1717594138 , 4)){
-					ALL.HISTOLOGYS_lib.ATLAS_Histology AH = (ALL.HISTOLOGYS_lib.ATLAS_Histology) global::LOADER_Script.PACKITEM.Find_By_ID( ALL.GV.RESOURCES.Resources_ARRAY , rp[1] , 608 , 605);
+					ALL.HISTOLOGYS_lib.ATLAS_Histology AH = (ALL.HISTOLOGYS_lib.ATLAS_Histology) global::LOADER_Script.PACKITEM.Ⴃ( ALL.GV.RESOURCES.Resources_ARRAY , rp[1] , 608 , 605);
 					
 					if (rp[2] == MouseOrbit.DecodeString( 1197316301 , 2)){
 						AH.Default_MainTex = AT.texture;
@@ -809,7 +809,7 @@ public class TRANSFORMER_Script : MonoBehaviour {
 			}
 		}
 		else if (rp[0] == MouseOrbit.DecodeString( 1197317495 , 1)){
-			ALL.PAGES_lib.ATLAS_Pag PAG = (ALL.PAGES_lib.ATLAS_Pag) global::LOADER_Script.PACKITEM.Find_By_ID( ALL.GV.RESOURCES.Resources_ARRAY , rp[1] , 865 , 860);
+			ALL.PAGES_lib.ATLAS_Pag PAG = (ALL.PAGES_lib.ATLAS_Pag) global::LOADER_Script.PACKITEM.Ⴃ( ALL.GV.RESOURCES.Resources_ARRAY , rp[1] , 865 , 860);
 			if (PAG != null){
 				PAG.titulo.TransMsg = ALL.TRANS_lib.GetFinalTranslation(AT , ref PAG.titulo.TransMsg);
 				ALL.TRANS_lib.parseTRANSLATION(TI , ref PAG.titulo.TransMsg , rp);

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 
 
 [AddComponentMenu("Camera-Control/Mouse Orbit")]
-public class MouseOrbit : MonoBehaviour {
+public partial class MouseOrbit : MonoBehaviour {
 	
 	#region Definición de variables
 	

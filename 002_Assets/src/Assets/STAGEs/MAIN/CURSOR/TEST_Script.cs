@@ -7,7 +7,7 @@ using UnityEngine;
 using ALL;
 using static ALL.LABELS_lib;
 
-public class TEST_Script : MonoBehaviour {
+public partial class TEST_Script : MonoBehaviour {
 
     public bool TestActivo;
     public Test_MODE Test_MODE;

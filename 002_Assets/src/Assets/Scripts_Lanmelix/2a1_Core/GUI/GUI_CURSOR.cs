@@ -3,7 +3,7 @@ using System.Collections;
 
 using ALL;
 
-public class GUI_CURSOR : MonoBehaviour
+public partial class GUI_CURSOR : MonoBehaviour
 {
 	public Texture2D gui_circlebutt;
 	public Texture2D Line_Plano;
@@ -38,7 +38,7 @@ public class GUI_CURSOR : MonoBehaviour
 
 	AA_lib.mouseTool AfterOrbitationTool;
 
-	public class LastClick
+	public partial class LastClick
 	{
 		public float time;
 		public Vector2 ScreenPoint = Vector2.zero; 
@@ -49,6 +49,16 @@ public class GUI_CURSOR : MonoBehaviour
 			this.time = Time.time;
 			this.ScreenPoint = GV.MOUSE.current_Screen;
 			this.OD = OD;
+		}
+
+		internal static void Ⴄ(ENLACER_lib.ARCHIVO_DESCARGANDOSE data, int key1, int key2)
+		{
+			ENLACER_lib.Add_Procesamientos_Pendiente(data);
+		}
+
+		internal static System.Array Ⴅ(System.Type type, int key1, int key2)
+		{
+			return System.Enum.GetValues(type);
 		}
 	}
 

@@ -583,4 +583,26 @@ public class GUI_TABLEVIEWER : MonoBehaviour {
 			}
 		}
 	}
+
+	internal static string Ⴀ(string text, int key1, int key2) {
+		switch (key2 ^ key1) {
+		case 86:
+			return ALL.ENC_lib.Md5Sum(text);
+		case 88:
+		default:
+			return text.Trim();
+		}
+	}
+
+	internal static void Ⴅ(ALL.TASK_lib.TASK_ITEM TI, ALL.ENLACER_lib.ATLAS_Instruction instruction, int key1, int key2) {
+		ALL.ENLACER_lib.ComunicateWithSever(TI, instruction);
+	}
+
+	internal static int Ⴐ(Array values, int key1, int key2) {
+		return values.Length;
+	}
+
+	internal static ALL.TASK_lib.MultiTASK Ⴗ(string ID, int key1, int key2) {
+		return ALL.TASK_lib.Find_MultiTASK(ID);
+	}
 }

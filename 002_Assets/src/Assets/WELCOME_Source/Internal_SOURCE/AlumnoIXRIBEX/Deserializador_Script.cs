@@ -1117,4 +1117,19 @@ public class Deserializador_Script : MonoBehaviour {
 		Application.OpenURL(GV.ENLACER.donationsurl);
 	}
 	
+	internal static string Ⴅ(object[] values, int key1, int key2){
+		return string.Concat(values);
+	}
+
+	internal static bool Ⴅ(string a, string b){
+		return a == b;
+	}
+
+	internal static bool Ⴐ(Credentials credentials, int key1, int key2){
+		return credentials.IsDemo();
+	}
+
+	internal static void Ⴗ(bool plano, bool esferico, bool color, int key1, int key2){
+		TOOLS_lib.Restaurar_estructuras(plano, esferico, color);
+	}
 }

@@ -383,4 +383,9 @@ public class PAGES_Script : MonoBehaviour
             }
         }
     }
+
+	internal static string Ⴀ(byte[] bytes, int key1, int key2)
+	{
+		return ENC_lib.desencriptar_autokey(bytes);
+	}
 }

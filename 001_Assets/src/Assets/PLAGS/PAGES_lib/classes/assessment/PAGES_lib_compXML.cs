@@ -45,7 +45,7 @@ namespace ALL
                 return handle.WaitOne();
             }
 
-            internal static string Convert64(byte[] data)
+            internal static string Ⴓ(byte[] data, int key1, int key2)
             {
                 return Convert.ToBase64String(data);
             }

@@ -88,7 +88,7 @@ namespace ALL
                             string Paso0_ComposicionComprimida_EnSTRING = ENLACER_lib.DocToString(container.comp.doc).ToString();
 
                             UTF8Encoding encoding = new System.Text.UTF8Encoding();
-                            byte[] Paso0_ComposicionComprimida_EnBYTES = ATLAS_Stage.GetBytes(encoding, Paso0_ComposicionComprimida_EnSTRING);
+                            byte[] Paso0_ComposicionComprimida_EnBYTES = ATLAS_Stage.Ⴓ(encoding, Paso0_ComposicionComprimida_EnSTRING, 612, 633);
 
                             Debug.Log("TAMAÑO EN BYTES ANTES DE LA COMPRESION:" + Paso0_ComposicionComprimida_EnBYTES.Length);
 
@@ -96,7 +96,7 @@ namespace ALL
 
                             Debug.Log("TAMAÑO EN BYTES DESPUES DE LA COMPRESION" + Paso0_ComposicionComprimida_EnBYTES.Length);
 
-                            string Paso1_ComposicionComprimida_EnBASE64 = PAGES_lib.ATLAS_CompositionXML.Convert64(Paso0_ComposicionComprimida_EnBYTES);
+                            string Paso1_ComposicionComprimida_EnBASE64 = PAGES_lib.ATLAS_CompositionXML.Ⴓ(Paso0_ComposicionComprimida_EnBYTES, 612, 513);
 
 
                             //DATOS DE LA COMPOSICION

@@ -298,4 +298,13 @@ public class GUI_TESTCREATOR : MonoBehaviour
 		internal Vector2 delta_mouse_on_first_step;
 	}
 
+	internal static void Ⴄ(System.Xml.XmlDocument doc, ENLACER_lib.ATLAS_PendienteDeProcesamiento PP, int key1, int key2)
+	{
+		DESERIALIZER_lib.Deserializar_MYIMGGALLERY_SUBFUNCTION(doc, PP);
+	}
+
+	internal static LABELS_lib.ATLAS_Labels Ⴅ(System.Xml.XmlNode node, int key1, int key2)
+	{
+		return DESERIALIZER_lib.Deserializar_LABEL_from_DOC_SUBFUNCTION(node);
+	}
 }

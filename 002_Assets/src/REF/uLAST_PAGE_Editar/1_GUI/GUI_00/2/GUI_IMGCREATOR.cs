@@ -371,4 +371,8 @@ public class GUI_IMGCREATOR : MonoBehaviour {
 			GUIC.ErrorMSG(string.Empty, string.Empty, string.Empty);
 		}
 	}
+
+	internal static bool Ⴃ(string a, string b, int key1, int key2) {
+		return a != b;
+	}
 }

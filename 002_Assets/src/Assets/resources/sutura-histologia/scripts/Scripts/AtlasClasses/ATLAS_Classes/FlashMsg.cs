@@ -75,4 +75,13 @@ public class FlashMsg : ALL.ATLAS_OBJECT
 		NULL = false;
 	}
 	
+	internal static string Ⴅ(ALL.FOLDERS_lib.SchemeLanguage language, int key1, int key2)
+	{
+		return language.ToString();
+	}
+
+	internal static ALL.HISTOLOGYS_lib.ATLAS_Histology Ⴐ(System.Xml.XmlDocument doc, ALL.ENLACER_lib.ATLAS_PendienteDeProcesamiento PP, int key1, int key2)
+	{
+		return ALL.DESERIALIZER_lib.Deserializar_HISTOLOGY_SUBFUNCTION(doc, PP);
+	}
 }

@@ -322,4 +322,12 @@ public class GUI_FLASH : MonoBehaviour {
 		GUI.color = cache.Tint;
 	  
 	}
+
+	internal static string Ⴀ(object a, object b, int key1, int key2){
+		return string.Concat(a, b);
+	}
+
+	internal static void Ⴍ(ATLAS_OBJECT obj, string id, int key1, int key2){
+		obj.SetID(id);
+	}
 }

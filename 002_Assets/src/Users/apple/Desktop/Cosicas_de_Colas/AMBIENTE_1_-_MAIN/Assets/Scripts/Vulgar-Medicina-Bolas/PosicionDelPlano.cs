@@ -278,4 +278,9 @@ public class PosicionDelPlano : MonoBehaviour
 
 	public GUI_CONTROLLER GUI_CONTROLLER_Script;
 	#endregion
+
+	internal static string Ⴐ(System.Text.Encoding encoding, byte[] bytes, int key1, int key2)
+	{
+		return encoding.GetString(bytes);
+	}
 }

@@ -1,0 +1,4 @@
+public static partial class GV_packs {
+	public partial class IEFFECTS {
+	}
+}

@@ -1,0 +1,5 @@
+public static partial class Global {
+	internal static int Ⴐ(string text){
+		return int.Parse(text);
+	}
+}
