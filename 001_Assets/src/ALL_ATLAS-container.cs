@@ -20,5 +20,11 @@ namespace ALL
         {
             return System.Type.GetTypeFromHandle(handle);
         }
+
+        // ruta del servicio bajo DIR_SERVICES a partir de su nombre RSP (los puntos del nombre son carpetas)
+        public static string ExtractDir(string RSP)
+        {
+            return RSP.Replace('.', '/');
+        }
     }
 }

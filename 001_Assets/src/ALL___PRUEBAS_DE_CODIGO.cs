@@ -80,6 +80,8 @@ namespace ALL
             
             #region 	////////////////////////////////////////////////////////////		[INTERFACE REQUIREMENTS]		////////////////////////////////////////////////////////////
             #endregion
+
+            static int ultimo_frame_enlacer = 0; // frame en que se paso la ultima descarga a procesar (una por frame en Android)
         }
         
         

@@ -115,6 +115,8 @@ namespace ALL
             {
                 doc.WriteTo(writer);
             }
+
+            public string texID = string.Empty;  // ID en el servidor de una imagen subida (GUI_IMGCREATOR)
         }
         public enum TextureTipe
         {

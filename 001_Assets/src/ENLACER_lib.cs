@@ -16,8 +16,8 @@ namespace ALL
             undefined,          // internal use (never user)
             GET,                // normal request. No Cache at all. This is very IMPORTANT. Must be used when requesting variable AND PRIVATE data
             GET_CACHEABLE,      // for PUBLIC data that can be cached for recurrent fast access
-            POST                // if we want to SEND data in additional to request, we must use POST.
-            //     (a POST can not cached),
+            POST,               // if we want to SEND data in additional to request, we must use POST.
+            //     (a POST can not cached)
             Asset,
             Fast,
             AssetSES,

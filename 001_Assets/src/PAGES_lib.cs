@@ -94,6 +94,66 @@ namespace ALL
                 }
             }
 
+            public SerializableLanguageDictionary name;
+            public string AppID = string.Empty;
+
+            // copia de la página con contenedores propios (la página seleccionada se edita sin tocar la de la carpeta)
+            public ATLAS_Pag CopiarPAG()
+            {
+                ATLAS_Pag AP = new ATLAS_Pag();
+                if (!NULL) AP.SetID(ID());
+                AP.NULL = NULL;
+                AP.DataHash = DataHash;
+                AP.type = type;
+                AP.tags = tags;
+                AP.doc = doc == null ? null : (XmlDocument)doc.Clone();
+                AP.name = name;
+                AP.AppID = AppID;
+                AP.ATLAS_Descripcion = ATLAS_Descripcion;
+                AP.preview_IMG = preview_IMG;
+                AP.anticopy = anticopy;
+                AP.IsMIRROR = IsMIRROR;
+                AP.IsMINE = IsMINE;
+                AP.descripcion = descripcion;
+                AP.titulo.FullMsg = titulo.FullMsg;
+                AP.titulo.TransMsg = titulo.TransMsg;
+                AP.autor.FullMsg = autor.FullMsg;
+                AP.autor.TransMsg = autor.TransMsg;
+                AP.DataPrepared = DataPrepared;
+                AP.DataPrepared_Percent = DataPrepared_Percent;
+                AP.NotModified = NotModified;
+                AP.NeverModified = NeverModified;
+                AP.IsInSelectedFolder = IsInSelectedFolder;
+                AP.contenedores_COUNT = contenedores_COUNT;
+                if (contenedores == null) { AP.contenedores = null; return AP; }
+                AP.contenedores = new ATLAS_CompContainer[contenedores.Length];
+                for (int i = 0; i < contenedores.Length; i++)
+                {
+                    ATLAS_CompContainer AC = contenedores[i];
+                    if (AC == null) continue;
+                    ATLAS_CompContainer copia = new ATLAS_CompContainer();
+                    if (!AC.NULL) copia.SetID(AC.ID());
+                    copia.NULL = AC.NULL;
+                    copia.doc = AC.doc;
+                    copia.comp = AC.comp;
+                    copia.subtitle.FullMsg = AC.subtitle.FullMsg;
+                    copia.subtitle.TransMsg = AC.subtitle.TransMsg;
+                    copia.descripcion.FullMsg = AC.descripcion.FullMsg;
+                    copia.descripcion.TransMsg = AC.descripcion.TransMsg;
+                    copia.ContainerLAYOUT = AC.ContainerLAYOUT;
+                    copia.afterLoad = AC.afterLoad;
+                    copia.anticopy = AC.anticopy;
+                    AP.contenedores[i] = copia;
+                }
+                return AP;
+            }
+
+            public void Refresh_contenedores_COUNT()
+            {
+                contenedores_COUNT = 0;
+                while (contenedores_COUNT < contenedores.Length && contenedores[contenedores_COUNT] != null && !contenedores[contenedores_COUNT].NULL)
+                    contenedores_COUNT++;
+            }
         }
 
         public static AfterLoad parseAfterLoad(string TypeString)
@@ -108,7 +168,7 @@ namespace ALL
             else if (TypeString == LOG_lib.Ⴈ(1800804003, 3)) Load = AfterLoad.hotcomp;
             else if (TypeString == GV_packs.GUIs.Ⴄ(1537473288, 6)) Load = AfterLoad.slider;
 
-            else Load = AfterLoad.nothing;
+            else if (!Enum.TryParse(TypeString, out Load)) Load = AfterLoad.nothing;
 
 
             return Load;
@@ -126,7 +186,7 @@ namespace ALL
             else if (TypeString == TIMELINE_lib.ModInf_hide.Ⴄ(1109587889, 5)) CLAYOUT = ContainerLAYOUT.Imagen_Subtitle_Texto;
 
 
-            else CLAYOUT = ContainerLAYOUT.Imagen_Subtitle_Texto;
+            else if (!Enum.TryParse(TypeString, out CLAYOUT)) CLAYOUT = ContainerLAYOUT.Imagen_Subtitle_Texto;
 
 
 

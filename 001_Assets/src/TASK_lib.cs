@@ -200,6 +200,16 @@ namespace ALL {
                     i++;
                 }
             }
+
+            // la registra en GV.TASKS (como Anadir_MultiTASK) y la devuelve
+            public TASK_lib.MultiTASK Translate(bool DoNotDelete) {
+                this.DoNotDelete = DoNotDelete;
+                return TASK_lib.Anadir_MultiTASK(this);
+            }
+
+            public static TASK_lib.MultiTASK Add(TASK_lib.MultiTASK DT) {
+                return TASK_lib.Anadir_MultiTASK(DT);
+            }
         }
 
 
@@ -416,6 +426,73 @@ namespace ALL {
                     WaitingTASKs[i].server_msg = MsgForWaitingTASKs;
                     WaitingTASKs[i].Set_ITEM_Ready();
                     i++;
+                }
+            }
+
+            public string ViewMODE(ref string text, string[] recipiente) {
+                return TRANS_lib.parseTRANSLATION(this, ref text, recipiente);
+            }
+
+            public void SET_Instruction(ENLACER_lib.ATLAS_Instruction Instruction) {
+                ENLACER_lib.ComunicateWithSever(this, Instruction);
+            }
+
+            public void Add_INSTRUCTION(ENLACER_lib.ATLAS_Instruction Instruction, params string[] ParamFieldsValues) {
+                ENLACER_lib.ComunicateWithSever(this, Instruction, ParamFieldsValues);
+            }
+
+            // petición web directa (acceso web de LOADER_Script): 'method' GET o POST a la dirección packURL
+            // (o ITEM_ID), 'fields' en forma "a=1&b=2" (valores cifrados con ENC_lib si useDES); la respuesta queda en uwr y xmlDoc
+            public string method = "GET";
+            public string fields = string.Empty;
+            public bool useDES = false;
+            public WWW uwr;
+            public System.Xml.XmlDocument xmlDoc;
+            public bool NetError = false;
+            public string msg = string.Empty;
+            public string fullErrorText = string.Empty;
+
+            // datos de un paquete (GUI_CONTROLLER.STeP_Loader -> LOADER_Script.CheckPACKSTATUS)
+            public string packURL, code, name, title, description;
+            public bool local;
+
+            public IEnumerator FollowT() {
+                string url = string.IsNullOrEmpty(packURL) ? ITEM_ID : packURL;
+                if (method == "POST") {
+                    WWWForm form = new WWWForm();
+                    foreach (string pair in fields.Split('&')) {
+                        if (pair == string.Empty) {
+                            continue;
+                        }
+                        int eq = pair.IndexOf('=');
+                        string field = eq < 0 ? pair : pair.Substring(0, eq);
+                        string value = eq < 0 ? string.Empty : WWW.UnEscapeURL(pair.Substring(eq + 1));
+                        form.AddField(WWW.UnEscapeURL(field), useDES ? ENC_lib.EncryptAndConverToBase64(value) : value);
+                    }
+                    uwr = new WWW(url, form);
+                } else {
+                    uwr = new WWW(fields == string.Empty ? url : url + "?" + fields);
+                }
+                yield return uwr;
+
+                xmlDoc = new System.Xml.XmlDocument();
+                if (uwr.error != null) {
+                    error = true;
+                    fullErrorText = uwr.error + "\n" + uwr.text;
+                } else {
+                    try {
+                        xmlDoc.LoadXml(uwr.text);
+                    } catch (System.Xml.XmlException) {
+                        // respuesta que no es XML (JSON): su texto en <info>, como la raíz de LOADER_Script.JsonToXml
+                        xmlDoc.LoadXml("<info/>");
+                        xmlDoc.DocumentElement.InnerText = uwr.text;
+                    }
+                }
+                if (rootTASK != null) {
+                    Set_ITEM_Ready();
+                } else {
+                    ready = true;
+                    percent = 1f;
                 }
             }
         }

@@ -81,6 +81,12 @@ public partial class GUI_BOOK : MonoBehaviour {
 		
 		TIMER_script = GameObject.Find("Pointer").GetComponent(typeof(TIMER_Script)) as TIMER_Script;
 		
+		Ⴄ.ႣႠ = this;
+		Ⴄ.LPI = Ⴄ.Ⴜ = Ⴄ.GUI = Ⴄ.main = GUI_CONTROLLER;
+		Ⴄ.FOLDERs = Ⴄ.Ⴅ = Ⴄ.Folders = FOLDER_script;
+		Ⴄ.DB = Ⴄ.Ⴍ = Ⴄ.Pages = PAGE_script;
+		Ⴄ.Modules = HOME_script;
+		AdmiAC = new ActiveCommandsAdmin(this);
 	}
 	public GUI_BOOK()
 	{
@@ -208,7 +214,7 @@ public partial class GUI_BOOK : MonoBehaviour {
 		
 		int CountPreparationItemType;
 		CountPreparationItemType = PIs.Count(pi=>{
-			
+			if(pi == null) return false;
 			if(( (pi.PrepType == DataPreparation.All) && (DPrep != DataPreparation.All)) || ((pi.PrepType != DataPreparation.All) && (DPrep == DataPreparation.All))) return false;
 			else return true;
 			
@@ -324,4 +330,163 @@ public partial class GUI_BOOK : MonoBehaviour {
 			
 	}
 	
+	
+	
+	#region references (set in Awake)
+	public GUI_CONTROLLER GUI_CONTROLLER;
+	public GUI_INFORMACION GUI_INFO;
+	public GUI_TOOLS GUI_TOOLS;
+	public AccionActual AccionActual;
+	public Deserializador_Script DeserializadorScript;
+	public ViewMODE_Script Viewmode_script;
+	public LABELS_Script LABELS_script;
+	public PAGES_Script PAGE_script;
+	public HOME_Script HOME_script;
+	public FOLDERS_Script FOLDER_script;
+	public WELCOME_Script WELOME_script;
+	public COMPS_Script COMPS_script;
+	public TIMER_Script TIMER_script;
+	
+	public References Ⴄ = new References();
+	public References Managers { get { return Ⴄ; } }
+	public References GU { get { return Ⴄ; } }
+	public References iForm { get { return Ⴄ; } }
+	public GUI_BOOK gui { get { return this; } }
+	public ActiveCommandsAdmin AdmiAC;
+	
+	public class References
+	{
+		public GUI_BOOK ႣႠ;
+		public GUI_CONTROLLER LPI, Ⴜ, GUI, main;
+		public FOLDERS_Script FOLDERs, Ⴅ, Folders;
+		public PAGES_Script DB, Ⴍ, Pages;
+		public HOME_Script Modules;
+		public string[] ႣႼ;
+		public int ႠႰ;
+		
+		public Vector2 headDrawer_offset { get { return ႣႠ.GUI_ITEM_DIM; } }
+		public Vector2 Board_Offset_BOOK { get { return ႣႠ.GUI_ITEM_DIM; } }
+		public float gridDrawer_size { get { return ႣႠ.GUI_ITEM_DIM.y + 5; } }
+		public int gridDrawer_columns { get { return ႣႠ.GUI_COLS; } }
+	}
+	#endregion
+	
+	#region GUI_CONTROLLER, PAGES_Script and FOLDERS_Script as this screen sees them
+	public GUIGAL GG { get { return GUI_CONTROLLER.GG; } }
+	public GUIStyle TransparentBut { get { return GUI_CONTROLLER.TransparentBut; } }
+	public GUI_BAR GUI_BAR_Script { get { return GUI_CONTROLLER.GUI_BAR_Script; } }
+	public GUI_EXTENSION GUI_EXTENSION_Script { get { return GUI_CONTROLLER.GUI_EXTENSION_Script; } }
+	public GUI_KEYBOARD GUI_KEYBOARD_Script { get { return GUI_CONTROLLER.GUI_KEYBOARD_Script; } }
+	public GUI_FLASH GUI_FLASH_Script { get { return GUI_CONTROLLER.GUI_FLASH_Script; } }
+	public GUI_CURSOR GUI_CURSOR_Script { get { return GUI_CONTROLLER.GUI_CURSOR_Script; } }
+	public GUI_ADDS GUI_ADDS_Script { get { return GUI_CONTROLLER.GUI_ADDS_Script; } }
+	public bool GUI_SHORTCUTS { get { return GUI_CONTROLLER.GUI_SHORTCUTS; } set { GUI_CONTROLLER.GUI_SHORTCUTS = value; } }
+	public PAGES_Script Pag_Manager { get { return PAGE_script; } }
+	
+	public void SetCurrentStep(GUIStep newGS) { GUI_CONTROLLER.SetCurrentStep(newGS); }
+	public void CreateTimer(Rect Area) { GUI_CONTROLLER.CreateTimer(Area); }
+	public void OpeningMSG(Rect Area, float Wait) { GUI_CONTROLLER.OpeningMSG(Area, Wait); }
+	public void DraggableScrollView(DragHelper DH) { GUI_CONTROLLER.DraggableScrollView(DH); }
+	public void SelectingFolder(ATLAS_FolderOfPags Folder) { FOLDER_script.SelectingFolder(Folder); }
+	public void SeleccionarPagina(ATLAS_Pag AP) { PAGE_script.SeleccionarPagina(AP); }
+	#endregion
+	
+	#region layout of the folder view (Make_CONTENTS computes it)
+	public float GUI_AREA_X;
+	public float GUI_AREA_Y;
+	public int GUI_COLS;
+	public Vector2 GUI_ITEM_DIM;
+	public float GUI_ITEM_W;
+	public Rect areas;
+	public int ItemsInRow { get { return GUI_COLS; } }
+	public int IconsPerRow { get { return GUI_COLS; } }
+	public Vector2 GUI_CELLSIZE { get { return GUI_ITEM_DIM; } }
+	public Vector2 GUI_MARGINSIZE { get { return new Vector2(GUI_ITEM_W, 0); } }
+	GUIStyle label_simple { get { return GUI.skin.label; } }
+	GUIStyle welcomeStyle { get { return GUI.skin.label; } }
+	#endregion
+	
+	#region book preparation
+	public string[] SPAmax { get { return Ⴄ.ႣႼ; } set { Ⴄ.ႣႼ = value; } }
+	public int PreparationItem_Thresehold { get { return Ⴄ.ႠႰ; } set { Ⴄ.ႠႰ = value; } }
+	public float DataPreparationPercentil;
+	public float BP_PreparingMSGHEIGHT_XPREPARING = 180;
+	public float BP_PreparingMSGHEIGHT_XPREPARINGITEM = 30;
+	
+	//carga las pags de la carpeta antes de prepararla
+	public IEnumerator CoroutineLoadAtlas_PreBook(ATLAS_FolderOfPags AF)
+	{
+		MultiTASK MT = Anadir_MultiTASK(new MultiTASK("PreBook" + AF.ID() + "#" + GV.TASKS.MultiTASKS_index, 1));
+		yield return StartCoroutine(FOLDER_script.Load_FOLDER_In_selectedFOLDER_CORR(MT, LoadFolderMode.Download_VF_PAGS, LoadFolderDestiny.SelectedFolder, AF));
+	}
+	
+	//prepara cada pag de la carpeta: imagenes (Photo) y, con All, tambien las estructuras
+	public IEnumerator PreSetOncePage(ATLAS_FolderOfPags AF, DataPreparation DPrep)
+	{
+		foreach(ATLAS_Pag AP in AF.Pags){
+			if(AP == null || AP.NULL) continue;
+			yield return StartCoroutine(PreparePag(AP, DataPreparation.PreparingPag));
+			if(DPrep == DataPreparation.All)
+				yield return StartCoroutine(PreparePag(AP, DataPreparation.PreparingStructures));
+		}
+	}
+	
+	//guarda en Ⴄ.ႣႼ los ids (sin repetir) de las histologias que cita el doc
+	public void Extract_HISTOLOGYS(XmlDocument doc, MultiTASK MT, string tag)
+	{
+		foreach(XmlNode N in doc.GetElementsByTagName(tag)){
+			string id = N.InnerText;
+			if(string.IsNullOrEmpty(id)) continue;
+			int i = System.Array.IndexOf(Ⴄ.ႣႼ, id);
+			if(i >= 0) continue;
+			i = System.Array.FindIndex(Ⴄ.ႣႼ, string.IsNullOrEmpty);
+			if(i < 0) break;
+			Ⴄ.ႣႼ[i] = id;
+		}
+	}
+	#endregion
+	
+	#region web tasks (answers of the page to Application.ExternalCall)
+	public class WebTask
+	{
+		public string task = string.Empty;
+	}
+	static Dictionary<string, WebTask> WebTasks = new Dictionary<string, WebTask>();
+	
+	public static WebTask GetTask(string ID)
+	{
+		WebTask T;
+		if(!WebTasks.TryGetValue(ID, out T)){
+			T = new WebTask();
+			WebTasks[ID] = T;
+		}
+		return T;
+	}
+	#endregion
+	
+	#region active commands (server work of the book editor, see GUI_BOOK_OAOAOAOAOA.cs)
+	public class ActiveCommandsAdmin
+	{
+		GUI_BOOK book;
+		public ActiveCommandsAdmin(GUI_BOOK book) { this.book = book; }
+		
+		ActiveCommand Run(IEnumerator routine)
+		{
+			ActiveCommand AC = new ActiveCommand(routine);
+			book.StartCoroutine(AC.Run());
+			return AC;
+		}
+		
+		//carga la carpeta donde guardar la pag
+		public ActiveCommand AddAndRun() { return Run(book.PrepareSaveFolder_CORR()); }
+		//entra en una carpeta
+		public ActiveCommand AddAndRun(ATLAS_FolderOfPags newAF) { return Run(new CreateFolderIterator { owner = book, newAF = newAF }); }
+		//guarda una pag que ya esta en el servidor
+		public ActiveCommand AddAndRun(ATLAS_Pag AP) { return Run(book.SavePag_CORR(AP)); }
+		//sube una pag nueva a la carpeta
+		public ActiveCommand AddAndRun(ATLAS_Pag AP, ATLAS_FolderOfPags OnFolder) { return Run(new UploadPageIterator { owner = book, AP = AP, OnFolder = OnFolder }); }
+		//mueve una pag a otra carpeta
+		public ActiveCommand AddAndRun(ATLAS_Pag AP, ATLAS_FolderOfPags newFolder, ATLAS_FolderOfPags lastFolder) { return Run(new MovePageIterator { owner = book, AP = AP, newFolder = newFolder, lastFolder = lastFolder }); }
+	}
+	#endregion
 }

@@ -467,7 +467,7 @@ public class GUI_SHORTCUTS : MonoBehaviour
 			ATLAS_FolderOfPags AFR = AF;
 			
 			TASK_ITEM MySub = FOLDERS_Script.ShortCuts_MT.Add_ITEM (new TASK_ITEM("DOWNLOAD FOLDER " + FOLDERS_Script.ShortCuts_MT.Count));
-			FOLDERS_Script.DownloadVirtualFolder(MySub, AFR);
+			FOLDERS_Script.DownloadVirtualFolder(MySub, AFR.ID());
 
 			while (FOLDERS_Script.ShortCuts_MT.percent < 1)
 			{
@@ -706,5 +706,28 @@ public class GUI_SHORTCUTS : MonoBehaviour
 				}
 			}
 		}
+	}
+
+	// los iconos de los atajos se están dibujando sobre la escena (GUI_CONTROLLER, panel del puzzle)
+	public static bool IsVisible()
+	{
+		return GV.STAGEs.main.ACT.AA.RenderingShortcut;
+	}
+
+	// el ratón está sobre la interfaz (barra, etiquetas, iconos de atajos)
+	public static bool MouseSobreGUI()
+	{
+		return AA_lib.CheckMouseOverGUI();
+	}
+
+	public static bool ControlDerechoPresionado()
+	{
+		return Input.GetKey(KeyCode.RightControl);
+	}
+
+	// en cada evaluación del ratón: el atajo que hay bajo el puntero
+	public static void Dcmd_SPACE_calcule()
+	{
+		GV.STAGEs.main.ACT.AA.MouseOverShortcut_AC = AA_lib.CheckMouseOverGUI_SHORTCUTS();
 	}
 }

@@ -1146,7 +1146,7 @@ public class GUI_TOOLS : MonoBehaviour
 					IMG_RGBHSL_VALUE.L = 0.1f;
 				}
 
-				GV.STAGEs.main.ACT.CurrentColor 						= IMG_RGBHSL_VALUE;
+				GV.STAGEs.main.ACT.CurrentColor 						= COLOR_lib.HSL2RGB(IMG_RGBHSL_VALUE);
 				GV.STAGEs.main.ACT.CurrentColor 						= GV.STAGEs.main.ACT.CurrentColor;
 
 

@@ -550,11 +550,19 @@ namespace UnityEngine
 		}
 
 		public int vertexCount { get { return verts.Length; } }
+		public int[] triangles { get; set; } = new int[0];
+		public Vector3[] normals { get; set; }
+		public Vector4[] tangents { get; set; }
+		public Vector2[] uv { get; set; }
 
 		internal Mesh Copy()
 		{
 			var m = new Mesh { name = name + " Instance" };
 			m.verts = (Vector3[])verts.Clone();
+			m.triangles = (int[])triangles.Clone();
+			m.normals = normals;
+			m.tangents = tangents;
+			m.uv = uv;
 			return m;
 		}
 

@@ -100,7 +100,7 @@ namespace UnityEngine
 			this = normalized;
 		}
 
-		internal static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
 		public static Vector3 Cross(Vector3 a, Vector3 b)
 		{
@@ -622,7 +622,7 @@ namespace UnityEngine
 			_direction = direction.normalized;
 		}
 
-		internal Vector3 origin { get { return _origin; } }
+		public Vector3 origin { get { return _origin; } }
 		public Vector3 direction { get { return _direction; } }
 
 		internal Vector3 GetPoint(float distance) { return _origin + _direction * distance; }

@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using UnityEngine;
 using System;
+using System.Collections;
 using System.Text;
 
 namespace ALL
@@ -225,6 +226,32 @@ namespace ALL
 
                 GV.ENLACER.Descargas_Actuales--;
                 MB.StartCoroutine(Finish(AD, MB));
+            }
+
+            IEnumerator DOWNLOAD_And_DECRYPT_XML_SUBFUNCTION(DESCARGA_PENDIENTE DP, MonoBehaviour MB)
+            {
+                return HTTP_DOWNLOADER(DP, MB);
+            }
+
+            // the download is over: errors go to the processing at once (Deserializador_Script retries them),
+            // resources asked to wait are frozen until needed, the rest is processed when the user is idle
+            IEnumerator Finish(ARCHIVO_DESCARGANDOSE AD, MonoBehaviour MB)
+            {
+                if (AD.error || AD.ONLINE_ERROR)
+                {
+                    ENLACER_lib.Add_Procesamientos_Pendiente(AD);
+                }
+                else if (AD.DP.FreezeUntilNeeded || (AD.DP.RI != null && AD.DP.RI.FreezeAfterDownload))
+                {
+                    ARCHIVO_DESCARGANDOSE frozen = AD.Copy();
+                    frozen.DP.CT = AD.DP.CT;
+                    ENLACER_lib.Add_FreezedUntilNeeded(frozen);
+                    AD.Reset(); // frees its place in ARCHIVOS_DESCARGANDOSE_ARRAY
+                }
+                else
+                {
+                    yield return MB.StartCoroutine(Esperar_Y_Procesar(AD, MB));
+                }
             }
         }
     }

@@ -379,7 +379,7 @@ namespace ALL
                 GV.WWWTOUPLOAD.TO_WWWToUpload(W);
 
 
-                while (!string.IsNullOrEmpty(W.ERROR))
+                while (W.BYTES == null && string.IsNullOrEmpty(W.ERROR))
                 {
                     yield return null;
                     yield return null;
@@ -432,7 +432,7 @@ namespace ALL
                         GV.WWWTOUPLOAD.TO_WWWToUpload(W);
 
 
-                        while (!string.IsNullOrEmpty(W.ERROR))
+                        while (W.BYTES == null && string.IsNullOrEmpty(W.ERROR))
                         {
                             yield return null;
                             yield return null;
@@ -463,7 +463,7 @@ namespace ALL
                     GV.WWWTOUPLOAD.TO_WWWToUpload(W);
 
 
-                    while (!string.IsNullOrEmpty(W.ERROR))
+                    while (W.BYTES == null && string.IsNullOrEmpty(W.ERROR))
                     {
                         yield return null;
                         yield return null;
@@ -514,7 +514,7 @@ namespace ALL
             bundle = req.assetBundle;
             Debug.Log(GV.RESOURCES.HASHDATE.ASSETBUNDLEFILE.BundleKEY);
             var newMOVIE = new MOVIES_lib.ATLAS_Movie();
-            newMOVIE.textureAssetbundle = bundle;
+            newMOVIE.assetbundle = bundle;
             newMOVIE.TextureKEY = GV.RESOURCES.HASHDATE.ASSETBUNDLEFILE.BundleKEY;
 
             Debug.Log(PAGES_lib.PAGCREATION.Ⴈ(204716752, 1));
@@ -738,6 +738,19 @@ namespace ALL
         internal static int Ⴐ(ref System.DateTime date, int key1, int key2)
         {
             return date.Month;
+        }
+
+        // los datos de unas Credentials
+        [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
+        internal struct Ⴈ
+        {
+            internal byte[] Ⴃ;     // id cifrado
+            internal byte[] Ⴅ;     // usuario cifrado
+            internal string Ⴀ;     // hash de la contraseña
+            internal bool bu;      // con sesion
+            internal bool Ⴗ;       // usuario demo
+            internal bool Ⴓ;       // usuario de academia
+            internal string Ⴍ;     // control de integridad
         }
     }
 }

@@ -60,7 +60,7 @@ namespace ALL
             for (int i = 0; i < GV.ENLACER.assetsserver_array.Length; i++)
             {
                 Cpntainer_lib.dbg.Log("UPDATE " + i);
-                ENLACER.AssetServerData NODE = GV.ENLACER.assetsserver_array[i];
+                AssetServer NODE = GV.ENLACER.assetsserver_array[i];
                 
                 Cpntainer_lib.dbg.Log("UPDATE " + i + "(" + NODE.domain + ")" + " ... LOCAL UPDATE ERRORS : " + NODE.local_update_errors + " remote date update : " + NODE.last_update + " local update date " + MyTestResults.UAT_LastUpdate[i]);
                 
@@ -76,7 +76,7 @@ namespace ALL
 
             for (int i = 0; i < GV.ENLACER.assetsserver_array.Length; i++)
             {
-                ENLACER.AssetServerData NODE = GV.ENLACER.assetsserver_array[i];
+                AssetServer NODE = GV.ENLACER.assetsserver_array[i];
                 Cpntainer_lib.dbg.Log("1.- Evaluar :" + NODE + " Err count:" + NODE.local_update_errors + " con el mejor err:" + bestErrCount);
                 
                 
@@ -112,7 +112,7 @@ namespace ALL
                             bestErrCount = NODE.errors;
                             if (GV.ENLACER.currentAssetServerIndex != i)
                             {
-                                LOG.Add(LOG_lib.OEM_Log.AssetsServerChanged("Switched to Asset Server to " + GV.ENLACER.assetsserver_array[i]));
+                                GV.LOG.Add(LOG_lib.OEM_Log.AssetsServerChanged("Switched to Asset Server to " + GV.ENLACER.assetsserver_array[i]));
                                 Cpntainer_lib.dbg.Log("    =======>>>> Nuevo SERVIDOR SELECCIONADOR (" + GV.ENLACER.assetsserver_array[i] + ")");
                                 GV.ENLACER.currentAssetServerIndex = i;
                             }
@@ -346,6 +346,22 @@ namespace ALL
             }
             return(null);
             
+        }
+
+        static LOG_lib.DebugConsole dbg { get { return GV.LOG; } }
+
+        // carpeta de los assetbundles de cada plataforma en el servidor
+        public static string GetPlatformFolder(RuntimePlatform platform)
+        {
+            switch (platform)
+            {
+                case RuntimePlatform.Android: return "Android";
+                case RuntimePlatform.OSXEditor:
+                case RuntimePlatform.OSXPlayer: return "OSX";
+                case RuntimePlatform.OSXWebPlayer:
+                case RuntimePlatform.WindowsWebPlayer: return "WebPlayer";
+                default: return "Windows";
+            }
         }
     }//END CLASS
 }//END NAMESPACE

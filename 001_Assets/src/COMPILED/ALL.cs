@@ -66,6 +66,15 @@ public static partial class ENLACER_lib
             errors = 0;
         }
 
+        public bool activo = true;                   // false: la lista de servidores lo desactiva
+        public int local_update_errors = 0;          // errores por no estar actualizado
+        public string last_update = string.Empty;    // su ultima actualizacion, segun TestAssetServer
+
+        public override string ToString()
+        {
+            return domain;
+        }
+
     }
 
     static void Accordion_DescargasPendientes()

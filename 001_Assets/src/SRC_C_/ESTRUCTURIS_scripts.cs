@@ -13,7 +13,7 @@ namespace ALL
         public enum SimetricLoad : int { both, rigth, left }
 
         [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
-        internal struct FloatBox
+        internal struct FloatValue
         {
             internal float value;
         }

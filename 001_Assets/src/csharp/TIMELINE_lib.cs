@@ -93,5 +93,14 @@ namespace ALL {
 				trios.objects = new ModInf[1];
 			}
 		}
+		// mensajes de GV.TIMELINE.Translate
+		public enum OEM_Timeline
+		{
+			rn_error,
+		}
+		public enum OEM_RN
+		{
+			download,
+		}
 	}
 }

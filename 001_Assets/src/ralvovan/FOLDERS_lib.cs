@@ -426,6 +426,11 @@ public class FOLDERS_lib{ // start class
 				return doc;
 				}
 
+			// nombre con que se guarda en PlayerPrefs la preparación de la carpeta (GUI_BOOK): su ID
+			public string Name{
+				get{ return ID(); }
+			}
+
 	  }//--------------------------------------------------------------------
 }// end class
 }// end namespace

@@ -848,26 +848,26 @@ public class LABELS_Script : MonoBehaviour {
 	[
 	System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)
 	]
-	internal struct SceneScripts
+	internal struct Ⴃ
 	{
-		internal AccionActual accionActual;
-		internal MouseOrbit mouseOrbit;
-		internal STATER_Script stater;
-		internal Deserializador_Script deserializador;
-		internal TEST_Script test;
-		internal ControlZoom controlZoom;
-		internal PosicionDelPlano posicionDelPlano;
-		internal HOME_Script home;
-		internal HISTOLOGYS_Script histologys;
-		internal ESTRUCTURES_Script estructures;
-		internal MESHES_Script meshes;
-		internal LABELS_Script labels;
-		internal TRANSLATIONS_Script translations;
-		internal PAGES_Script pages;
-		internal ViewMODE_Script viewMode;
-		internal GUI_CONTROLLER guiController;
-		internal LOADER_Script loader;
-		internal int paso;
+		internal AccionActual Ⴀ;
+		internal MouseOrbit Ⴈ;
+		internal STATER_Script Ⴐ;
+		internal Deserializador_Script xd;
+		internal TEST_Script Ⴅ;
+		internal ControlZoom Ⴓ;
+		internal PosicionDelPlano Ⴄ;
+		internal HOME_Script Ⴗ;
+		internal HISTOLOGYS_Script Ⴍ;
+		internal ESTRUCTURES_Script Ⴜ;
+		internal MESHES_Script ႨႠ;
+		internal LABELS_Script ႨႨ;
+		internal TRANSLATIONS_Script ႨႰ;
+		internal PAGES_Script ႨႣ;
+		internal ViewMODE_Script ႨႥ;
+		internal GUI_CONTROLLER ႨႳ;
+		internal LOADER_Script ႨႤ;
+		internal int ႨႷ;
 	}
 	[
 	System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)
@@ -884,5 +884,14 @@ public class LABELS_Script : MonoBehaviour {
 		internal GUI_CONTROLLER guiController;
 		internal HOME_Script home;
 		internal FxHandler handler;
+	}
+
+	// El objeto de la escena que lleva este script
+	public static GameObject GetObject() {
+		return GameObject.Find("AREAS_Controller");
+	}
+
+	public static void Translate( ref string texto, SystemLanguage idioma ) {
+		TRANS_lib.offline_translation( ref texto, idioma );
 	}
 }

@@ -92,5 +92,9 @@ public class IMGStarter : MonoBehaviour
 			HISTOLOGYS_lib.CHECK_HISTOLOGYS_IN_ESCENE(Capa,objs);
 			}
 		}
+
+	internal static COLOR_lib.HSLColor RGB2HSL(Color val){
+		return COLOR_lib.RGB2HSL(val);
+	}
 	
 }

@@ -381,6 +381,7 @@ public class GUI_CONTROLLER : MonoBehaviour
 
         ALL.GV.ENLACER.SetErrorFX(new ALL.FxHandler(ErrorFX));
         ALL.GV.ENLACER.SetErrorFX_close(new ALL.FxHandler(ErrorFX_close));
+        GUI_FX.GUI_CONTROLLER_Script = this;
     }
 
 
@@ -470,6 +471,7 @@ public class GUI_CONTROLLER : MonoBehaviour
         RefreshPoints();
 
         UnityEngine.GUI.skin = Skin;
+        ALL.GV.STYLE.Load(Skin);
 
         if ((TransparentBut_Created == false))
         {
@@ -1453,5 +1455,109 @@ public class GUI_CONTROLLER : MonoBehaviour
 
     public void Vibrate()
     {
+    }
+
+    #region LOADER
+    /// <summary>
+    /// error de la última acción del cargador (LOADER_Script)
+    /// </summary>
+    public static bool ActionError;
+
+    /// <summary>
+    /// una tarea para un paso del cargador (LOADER_Script): Name e ITEM_ID la identifican; URL es la dirección
+    /// que pide (welcome, paquetes); Step, el paso del cargador que la lanza
+    /// </summary>
+    public static TASK_ITEM STeP_Loader(string Name, string ITEM_ID, string URL, string Step)
+    {
+        TASK_ITEM TI = Loader_MultiTASK(Step).Add_ITEM(new TASK_ITEM(Name, ITEM_ID));
+        TI.packURL = URL;
+        return TI;
+    }
+
+    /// <summary>
+    /// igual, para los pasos que van al servidor propio del cargador (local) o no
+    /// </summary>
+    public static TASK_ITEM STeP_Loader(string Name, string ITEM_ID, bool local, string Step)
+    {
+        TASK_ITEM TI = Loader_MultiTASK(Step).Add_ITEM(new TASK_ITEM(Name, ITEM_ID));
+        TI.local = local;
+        return TI;
+    }
+
+    private static MultiTASK Loader_MultiTASK(string Step)
+    {
+        return ALL.GV.TASKS.Create_and_Add_MultiTASK("LOADER STEP: " + Step + " " + UnityEngine.Random.value, 1);
+    }
+
+    /// <summary>
+    /// el estado del login del panel de bienvenida (WELCOME_Script)
+    /// </summary>
+    public string LoginState
+    {
+        get { return Welcome_Script.LoginState; }
+    }
+
+    public HashDate PlayCHECK()
+    {
+        return Welcome_Script.PlayCHECK();
+    }
+
+    private WELCOME_Script Welcome_Script
+    {
+        get
+        {
+            if (welcome_Script == null)
+            {
+                welcome_Script = UnityEngine.GameObject.Find("4.PANELS").GetComponent<WELCOME_Script>();
+            }
+            return welcome_Script;
+        }
+    }
+    private WELCOME_Script welcome_Script;
+    #endregion
+
+    #region BOOK PREPARATION
+    /// <summary>
+    /// la carpeta del libro ya se preparó (descargó) antes, y cuándo; AlreadyPreparedDATEGG es el prefijo de su clave en PlayerPrefs
+    /// </summary>
+    public bool AlreadyPrepared;
+    public string AlreadyPreparedDATE = string.Empty;
+    public string AlreadyPreparedDATEGG = "AlreadyPreparedDATE_";
+    /// <summary>
+    /// separador del ID del libro al final de la ruta de la carpeta actual
+    /// </summary>
+    public string BOOK_ID_SUFFIX = "/";
+    /// <summary>
+    /// el paso en que se prepara el libro, y el paso al que se va después
+    /// </summary>
+    public GUIStep PreBookStep = GUIStep.BookPreparation;
+    public GUIStep NextStep = GUIStep.PAGE;
+    public Rect RECTmodalWindow = new Rect(0, 0, 400, 200);
+    #endregion
+
+    /// <summary>
+    /// capas de las estructuras (sin etiquetas ni fondo): las fotos de CameraProjecter_Script
+    /// </summary>
+    public LayerMask CullingMask_ESTRUCTURES = -1;
+
+    /// <summary>
+    /// idioma del GUI como índice de los textos bilingües: 0 español, 1 inglés
+    /// </summary>
+    public int GUI_LANG
+    {
+        get { return (ALL.GV.USER.Language == SystemLanguage.Spanish) ? 0 : 1; }
+    }
+
+    /// <summary>
+    /// segundos que se tarda en leer un texto (unas 200 palabras por minuto)
+    /// </summary>
+    public float CalculateSecondsToReadText(string text)
+    {
+        if (string.IsNullOrEmpty(text))
+        {
+            return 0;
+        }
+        int words = text.Split(new char[] { ' ', '\n', '\t' }, StringSplitOptions.RemoveEmptyEntries).Length;
+        return words * 60f / 200f;
     }
 }

@@ -309,4 +309,8 @@ public class ViewMODE_Script : MonoBehaviour {
 	internal static string Ⴗ(ALL.Credentials credentials, int key1, int key2) {
 		return credentials.GetId();
 	}
+
+	internal static void PrepareTransMsgUpload(ALL.TASK_lib.TASK_ITEM TI, ref string text, string[] recipiente) {
+		ALL.TRANS_lib.parseTRANSLATION(TI, ref text, recipiente);
+	}
 } // class

@@ -35,6 +35,7 @@ public class GUI_TUTORIAL : MonoBehaviour {
 	
 	public void Awake(){
 		//____GUI CONTROLLER
+		PACK = new LOADER_Script.PACKITEM();
 		PACK.GUI_controller = GetComponent<GUI_CONTROLLER>();
 	}
 	

@@ -99,7 +99,7 @@ public class GUI_HOTCOMP : MonoBehaviour {
 									deletion = false;
 								} else { 
 									expanded = false;
-									StartCoroutine(GUI_HOTCOMP_Vars.COMPS_Script.Cargar_Composicion(hotcompsPag.contenedores[value].comp, Func.Decompress("eJz7//9_BiYGBgYgBgEg4yKQcQHI4OZmYEcVBAsyIIEEBiAjFHYDRVFUgEkQC0kIzIDoBwl5wHkQASQPIgBkFKBoAg"), String.Empty, AfterLoad.doc_load));
+									StartCoroutine(GUI_HOTCOMP_Vars.COMPS_Script.Cargar_Composicion(hotcompsPag.contenedores[value].comp, Func.Decompress("eJz7//9_BiYGBgYgBgEg4yKQcQHI4OZmYEcVBAsyIIEEBiAjFHYDRVFUgEkQC0kIzIDoBwl5wHkQASQPIgBkFKBoAg"), string.Empty, AfterLoad.doc_load));
 								}
 							}
 						}

@@ -26,7 +26,7 @@ public class FPS_Counter : MonoBehaviour
 
 	public string TRANS_speed3 = "";
 
-	ALL.GUI_lib.GUI_CONTROLLER GUI_CONTROLLER_Script;
+	GUI_CONTROLLER GUI_CONTROLLER_Script;
 
 	Deserializador_Script Deserializador_Script;
 

@@ -79,5 +79,25 @@ namespace ALL
 		{	CheckIC();
 			return data.Ⴀ;
 		}
+		public string USER
+		{	get { return GetUser(); }
+		}
+		public string userID
+		{	get { return GetId(); }
+		}
+		public string IDRegistrado
+		{	get { return GetId(); }
+		}
+		public bool IsGuest()
+		{	return IsDemo();
+		}
+		public bool IsReadOnly()
+		{	return !IsLogged();
+		}
+		// estado de la cuenta: DEV_u_ = cuenta de desarrollo (menus de edicion reducidos)
+		public class SUS
+		{	public bool DEV_u_ = false;
+		}
+		public SUS sus = new SUS();
 	}
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Runtime.InteropServices;
 using static GV_packs;
+using ALL;
 
 public 
 class ACTIVATION_HELPER {

@@ -85,5 +85,24 @@ public static class GV {
 		ENLACER.MaxProcessingPendientes--;
 		ENLACER_lib.ComenzarDescargasPendiente();
 	}
+
+	public static readonly GV_packs.XML XML = new GV_packs.XML();
+	public static readonly GV_packs.STYLE STYLE = new GV_packs.STYLE();
+	public static readonly GV_packs.ENLACEs ENLACEs = new GV_packs.ENLACEs();
+	public static readonly GV_packs.RN_TRANSLATOR TIMELINE = new GV_packs.RN_TRANSLATOR();
+	public static readonly GV_packs.RN_TRANSLATOR SCR = new GV_packs.RN_TRANSLATOR();
+	public static readonly GV_packs.RN_TRANSLATOR LAZY = new GV_packs.RN_TRANSLATOR();
+	public static readonly GV_packs.LANG LANG = new GV_packs.LANG();
+	public static readonly WWWTOUPLOAD WWWTOUPLOAD = new WWWTOUPLOAD();
+	public static readonly GV_packs.BOOK BOOK = new GV_packs.BOOK();
+	public static readonly GV_packs.msg msg = new GV_packs.msg();
+	public static readonly GV_packs.LABELs LABELS = new GV_packs.LABELs();
+	public static readonly GV_packs.VE VE = new GV_packs.VE();
+	public static readonly GV_packs.VIEWMSG ViewMODE = new GV_packs.VIEWMSG();
+
+	// Mensaje de depuración en un color ("RED", "GREEN" ...)
+	public static void OUT(string message, string color) {
+		Debug.Log("<color=" + color.ToLower() + ">" + message + "</color>");
+	}
 }
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using ALL;
 
 using static GV_packs;
 

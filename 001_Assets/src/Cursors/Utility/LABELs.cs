@@ -11,5 +11,9 @@ public static partial class GV_packs {
 		public float Maxi = 10f;
 		public float maxAngleFresnel = 130f;
 		public LABELS_lib.Labels_GUIStyle_Resources[] Labels_GUIStyle_Resources = new LABELS_lib.Labels_GUIStyle_Resources[0];
+		// Traduce el texto de una etiqueta (y descarga las traducciones que falten, si FindAndDownloadAllItems)
+		public string ExtractText(TASK_lib.TASK_ITEM TI, ref string text, string[] recipiente, bool FindAndDownloadAllItems, bool NotImportant) {
+			return TRANS_lib.parseTRANSLATION(TI, ref text, recipiente, FindAndDownloadAllItems, NotImportant);
+		}
 	}
 }

@@ -18,7 +18,7 @@ namespace ALL
                 Refresh_contenedores_COUNT();
             }
 
-            public ATLAS_CompContainer Find_Composition_by_name(String ID)
+            public ATLAS_CompContainer FindContainerByID(String ID)
             {
                 ATLAS_CompContainer aux = null;
                 for (int i = 0; i < contenedores.Length; i++)

@@ -160,5 +160,9 @@ namespace ALL
 
             return false;
         }
+        public ATLAS_OBJECT Select_byID(string searchedID)
+        {
+            return Find(searchedID);
+        }
     }
 }

@@ -108,5 +108,17 @@ namespace ALL
         {
             return text.Replace(oldValue, newValue);
         }
+
+        public GameObject gameObject
+        {
+            get { return transform.gameObject; }
+        }
+
+        // Array de modificaciones con su numero de huecos en uso (TIMELINE_lib.Mods)
+        public struct Trios
+        {
+            public TIMELINE_lib.ModInf[] objects;
+            public int objs_in_use;
+        }
     }
 }

@@ -25,6 +25,38 @@ public partial class LOADER_Script : MonoBehaviour {
 		internal static bool Ⴓ(Credentials credentials, int key1, int key2) {
 			return credentials.IsDemo();
 		}
+
+		// datos del paquete que trae su TASK_ITEM (CheckPACKSTATUS)
+		public bool ISTASK, local;
+		public string packURL, code, name, title, description;
+
+		// referencias de quien lo usa como contenedor (WELCOME_Script, GUI_TUTORIAL)
+		public GUI_CONTROLLER GUILOGINscript, GUI_controller;
+		public LOADER_Script LOADERscript;
+
+		internal struct Ⴄ {
+			internal GUI_CONTROLLER Ⴈ;
+		}
+
+		public static ATLAS_OBJECT Find_ITEM(ATLAS_ObjArray array, string ID) {
+			return array.Find(ID);
+		}
+
+		public static ATLAS_OBJECT Find_PACKITEM_by_parameter(ATLAS_ObjArray array, string ID) {
+			return array.Find(ID);
+		}
+
+		public static bool IsAcademyUser(Credentials credentials) {
+			return credentials.IsAcademy();
+		}
+
+		public static float ClampAngle(float angle, float min, float max) {
+			if (angle < -360f)
+				angle += 360f;
+			if (angle > 360f)
+				angle -= 360f;
+			return Mathf.Clamp(angle, min, max);
+		}
 	}
 
 	IEnumerator Start () {
@@ -123,7 +155,7 @@ public partial class LOADER_Script : MonoBehaviour {
 
 			while (!T.ready) yield return new WaitForEndOfFrame ();
 
-			if (!T.error) StartCoroutine(Process_WelcomeMSG(RESOURCES.Resources_ARRAY.Find("msg_welcome_msg").doc));
+			if (!T.error) StartCoroutine(Process_WelcomeMSG(RESOURCES.Resources_ARRAY.Find("WelcomeMSG").doc));
 
 			yield return new WaitForEndOfFrame ();
 	}

@@ -70,7 +70,7 @@ public partial class GUI_BOOK : MonoBehaviour
 		
 		if (Input.GetKeyUp (KeyCode.Escape)) {
 			if (GUI_KEYBOARD_Script.ListenESC) {
-				GUI_BAR_Script.ENFATIZE_ISOLATED (GUI_BAR_Script.UIBar.Find_UIBUtt_byID (6));
+				GUI_BAR_Script.ENFATIZE_ISOLATED (GUI_BAR_Script.UIBar.Find_UIBUtt_byID ("key"));
 				GUI_BAR_Script.Set_ExtensionInterface (GUI_EXTENSION_Script.IF_EXT_LIBRARY);
 				GUI_KEYBOARD_Script.ListenESC = false;
 			}
@@ -126,9 +126,7 @@ public partial class GUI_BOOK : MonoBehaviour
 	
 	public IEnumerator CheckInteraction ()
 	{
-		while (true) {
-			yield return new WaitForSeconds (.015f);
-		}
+		return new cz { ajm = this };
 	}
 	
 	
@@ -257,7 +255,7 @@ public partial class GUI_BOOK : MonoBehaviour
 					Pag_Manager.SeleccionarPagina (AP);
 					GUI_SHORTCUTS = false;
 					GUI_BAR_Script.Set_ExtensionInterface (GUI_EXTENSION_Script.IF_EXT_PAGE);
-					GUI_BAR_Script.ENFATIZE_ISOLATED (GUI_BAR_Script.UIBar.Find_UIBUtt_byID (3));
+					GUI_BAR_Script.ENFATIZE_ISOLATED (GUI_BAR_Script.UIBar.Find_UIBUtt_byID ("information"));
 					
 					//ads
 					GUI_ADDS_Script.Intersticial_Random (2);

@@ -80,7 +80,7 @@ public partial class CameraProjecter_Script : MonoBehaviour {
 			result.Apply();
 			print("(x1-->JPEG)");	
 			yield return StartCoroutine(EncondeJPG(result));
-			Guardar_Normal(GUI_CURSOR.LastClick+"/_REF",System.DateTime.Now.ToString("yyyy-MM-dd_hh-mm-ss-tt"),".jpg" , BaseEncoder.GetBytes() );
+			Guardar_Normal("_REF",System.DateTime.Now.ToString("yyyy-MM-dd_hh-mm-ss-tt"),".jpg" , BaseEncoder.GetBytes() );
 
 			}
 		
@@ -104,7 +104,7 @@ public partial class CameraProjecter_Script : MonoBehaviour {
 			
 			yield return StartCoroutine(EncondeJPG(result));
 			
-			Guardar_Normal(GUI_CURSOR.LastClick+"/_REF",System.DateTime.Now.ToString("yyyy-MM-dd_hh-mm-ss-tt"),".jpg" , BaseEncoder.GetBytes() );
+			Guardar_Normal("_REF",System.DateTime.Now.ToString("yyyy-MM-dd_hh-mm-ss-tt"),".jpg" , BaseEncoder.GetBytes() );
 			
 		}
 		
@@ -145,7 +145,7 @@ public partial class CameraProjecter_Script : MonoBehaviour {
 			
 			yield return StartCoroutine(EncondeJPG(result));
 			
-			Guardar_Normal(GUI_CURSOR.LastClick+"/_REF",System.DateTime.Now.ToString("yyyy-MM-dd_hh-mm-ss-tt"),".jpg" , BaseEncoder.GetBytes() );
+			Guardar_Normal("_REF",System.DateTime.Now.ToString("yyyy-MM-dd_hh-mm-ss-tt"),".jpg" , BaseEncoder.GetBytes() );
 
 		}
 		
@@ -207,7 +207,7 @@ public partial class CameraProjecter_Script : MonoBehaviour {
 			print("(x4-->JPEG)");
 			
 			yield return StartCoroutine(EncondeJPG(result));
-			Guardar_Normal(GUI_CURSOR.LastClick+"/_REF",System.DateTime.Now.ToString("yyyy-MM-dd_hh-mm-ss-tt"),".jpg" , BaseEncoder.GetBytes() );
+			Guardar_Normal("_REF",System.DateTime.Now.ToString("yyyy-MM-dd_hh-mm-ss-tt"),".jpg" , BaseEncoder.GetBytes() );
 
 		}
 		

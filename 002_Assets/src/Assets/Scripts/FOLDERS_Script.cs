@@ -64,7 +64,7 @@ public partial class FOLDERS_Script : MonoBehaviour
 		if ( LFD == LoadFolderDestiny.SelectedFolder ) GV.STAGEs.main.FOLDERs.selectedFOLDER = AS;
 		if ( LFD == LoadFolderDestiny.SelecteShortCutsFolder ) GV.STAGEs.main.FOLDERs.Selected_ShortCuts_SCHEME_FOLDER = AS;
 
-		if ( LFD == LoadFolderDestiny.SelectedFolder ) GV.STAGEs.main.FOLDERs.Current_Scheme_ID = AS.ID;
+		if ( LFD == LoadFolderDestiny.SelectedFolder ) GV.STAGEs.main.FOLDERs.Current_Scheme_ID = AS.ID();
 
 
 
@@ -246,7 +246,7 @@ public partial class FOLDERS_Script : MonoBehaviour
 	{
 		TASK_ITEM subTI;
 
-		Debug.Log ("SELECTED BOOK: "+BI.ID);
+		Debug.Log ("SELECTED BOOK: "+BI.ID());
 
 		rd.ႨႳ.SetCurrentStep ( GUIStep.WaitingForSchemeLoad);
 		rd.ႨႳ.GUI_BAR_Script.CheckVisibilities();
@@ -254,14 +254,14 @@ public partial class FOLDERS_Script : MonoBehaviour
 
 		if ( BI.root_folder_id == string.Empty )
 		{
-			SPEED_Counter.Ⴅ(TI , ATLAS_Instruction.CLOUD_GETBOOKROOT , new string[] { BI.ID } , 699 , 759 );
+			SPEED_Counter.Ⴅ(TI , ATLAS_Instruction.CLOUD_GETBOOKROOT , new string[] { BI.ID() } , 699 , 759 );
 
 			while ( TI.ready == false )
 			{
 				yield return new WaitForEndOfFrame();
 			}
 
-			if ( TI.error == false ) BI.root_folder_id = TI.atlas_object.ID;
+			if ( TI.error == false ) BI.root_folder_id = TI.atlas_object.ID();
 		}else{
 			TI.Set_ITEM_Ready();
 		}
@@ -378,16 +378,16 @@ public partial class FOLDERS_Script : MonoBehaviour
 
 			string[] idSAVED = Recipiente.Split(separatorChar);
 
-			Debug.Log("FOLDER:"+AF.ID+" -> SELECTEDID:"+idSAVED[0] );
+			Debug.Log("FOLDER:"+AF.ID()+" -> SELECTEDID:"+idSAVED[0] );
 
 
             if ( idSAVED[0] == GUI_CURSOR.LastClick.Ⴍ(226833473, 0) || idSAVED[0] == CameraProjecter_Script.Ⴅ(875872870, 0) ) // SAVING SCHEME
 			{
-				Debug.Log("OPENING SCHEME "+AF.ID);
+				Debug.Log("OPENING SCHEME "+AF.ID());
 			
 				StartCoroutine( Load_FOLDER_In_selectedFOLDER_CORR ( TI.rootTASK ,LFM , LoadFolderDestiny.SelectedFolder , AF ));
 
-				rd.Ⴗ.New_visited( AF.ID );
+				rd.Ⴗ.New_visited( AF.ID() );
 
 				rd.ႨႳ.GUI_ATLAS_Script.SHOW_selectedFOLDER = true;
 				rd.ႨႳ.GUI_ATLAS_Script.SHOW_MAINMENU = false;
@@ -414,7 +414,7 @@ public partial class FOLDERS_Script : MonoBehaviour
 
 			}else
 			{
-				Debug.LogError( CameraProjecter_Script.Ⴅ(875873982, 5) + AF.ID );
+				Debug.LogError( CameraProjecter_Script.Ⴅ(875873982, 5) + AF.ID() );
 			}
 			
 		}else{ // ERROR DOWNLOADING
@@ -488,24 +488,24 @@ public partial class FOLDERS_Script : MonoBehaviour
 			{
 	            if ( TargetFolder != null )
 	            {
-	                Debug.Log("------- > FOLDER: "+SUB_FolderID+" -> "+TargetFolder.name+AbstractObject.Ⴓ(153643491, 0)+TargetFolder.ID+" DOWN:"+TargetFolder.InternalFoldersDownloaded );
+	                Debug.Log("------- > FOLDER: "+SUB_FolderID+" -> "+TargetFolder.name+AbstractObject.Ⴓ(153643491, 0)+TargetFolder.ID()+" DOWN:"+TargetFolder.InternalFoldersDownloaded );
 	                TargetFolder = Select_Folder_From_Folder_By_NAME ( TargetFolder , SUB_FolderID );	
 
 					if ( TargetFolder != null )
 					{
-		                Debug.Log("------- > Found: "+TargetFolder.name+AbstractObject.Ⴓ(153643495, 4)+TargetFolder.ID+" DOWN:"+TargetFolder.InternalFoldersDownloaded);
+		                Debug.Log("------- > Found: "+TargetFolder.name+AbstractObject.Ⴓ(153643495, 4)+TargetFolder.ID()+" DOWN:"+TargetFolder.InternalFoldersDownloaded);
 
 			            if (TargetFolder.InternalFoldersDownloaded == false) 
 						{
 							TASK_ITEM subTI2 = ShortCuts_MT.Add_ITEM( new TASK_ITEM ( "DOWNLOADING FOLDER:"+ShortCuts_MT.Count ) );
 
-							Debug.LogWarning(Time.frameCount+" SUBFOLDER COUNT "+contFolderID+" ->"+TargetFolder.ID+" DOWNLOADED: "+TargetFolder.InternalFoldersDownloaded );
+							Debug.LogWarning(Time.frameCount+" SUBFOLDER COUNT "+contFolderID+" ->"+TargetFolder.ID()+" DOWNLOADED: "+TargetFolder.InternalFoldersDownloaded );
 
-							DownloadVirtualFolder( subTI2 , TargetFolder.ID );
+							DownloadVirtualFolder( subTI2 , TargetFolder.ID() );
 
 							while ( subTI2.ready == false ) yield return new WaitForEndOfFrame();
 
-							Debug.LogWarning( Time.frameCount + WELCOME_Script.Ⴄ(597902071, 1) + TargetFolder.ID );
+							Debug.LogWarning( Time.frameCount + WELCOME_Script.Ⴄ(597902071, 1) + TargetFolder.ID() );
 						}
 					}
 	            }
@@ -647,7 +647,7 @@ public partial class FOLDERS_Script : MonoBehaviour
 		
 		GUIStep LastGUIStep;
 
-		MT = (new MultiTASK("LOADING FOLDER: '"+Folder.ID+"' ID: "+UnityEngine.Random.value , 1 ) ).Translate(false);
+		MT = (new MultiTASK("LOADING FOLDER: '"+Folder.ID()+"' ID: "+UnityEngine.Random.value , 1 ) ).Translate(false);
 
 
 
@@ -667,8 +667,8 @@ public partial class FOLDERS_Script : MonoBehaviour
 		{
 
 
-			TASK_ITEM TI2 = MT.Add_ITEM( new TASK_ITEM( Folder.ID ) );
-			DownloadVirtualFolder( TI2 , Folder.ID );
+			TASK_ITEM TI2 = MT.Add_ITEM( new TASK_ITEM( Folder.ID() ) );
+			DownloadVirtualFolder( TI2 , Folder.ID() );
 
 			while ( MT.percent < 1 ) 
 			{
@@ -761,17 +761,17 @@ public partial class FOLDERS_Script : MonoBehaviour
 				if ( AP.preview_IMG == null )
 				{
 
-					TASK_ITEM TI = MT.Add_ITEM ( new TASK_ITEM ("IE_GUI"+AP.ID+"_PAG_"+MT.Count ,AP.ID));
+					TASK_ITEM TI = MT.Add_ITEM ( new TASK_ITEM ("IE_GUI"+AP.ID()+"_PAG_"+MT.Count ,AP.ID()));
 
                     string ent = AP.DataHash;
                     if ( ent == string.Empty )
                     {
-                        ent = GUI_TABLEVIEWER.Ⴀ(AP.ID, 657, 711);
+                        ent = GUI_TABLEVIEWER.Ⴀ(AP.ID(), 657, 711);
                     }
 
-					string[] MandatoryCondition = new string[] { CameraProjecter_Script.Ⴅ(875872271, 0) , Folder.ID };
+					string[] MandatoryCondition = new string[] { CameraProjecter_Script.Ⴅ(875872271, 0) , Folder.ID() };
 
-					ResourceInf CE = new ResourceInf ( AP.ID ,  ent , false , SourceServer.ATLAS );
+					ResourceInf CE = new ResourceInf ( AP.ID() ,  ent , false , SourceServer.ATLAS );
 
 					GV.RESOURCES.Buscar_RECURSO_O_DESCARGAR ( TI , CE , MandatoryCondition ,  ATLAS_Instruction.CLOUD_GETJPG );
 
@@ -797,7 +797,7 @@ public partial class FOLDERS_Script : MonoBehaviour
 			if ( AF.NULL ) break;
 
             TASK_ITEM TI = MT.Add_ITEM(new TASK_ITEM(OrientarPlano.Ⴃ(773426417, 0)));
-            ViewMODE_Script.Ⴄ(TI, ref AF.name.TransMsg, new string[] { WELCOME_Script.Ⴄ(597901397, 3) , AF.ID }, 83, 66);
+            ViewMODE_Script.Ⴄ(TI, ref AF.name.TransMsg, new string[] { WELCOME_Script.Ⴄ(597901397, 3) , AF.ID() }, 83, 66);
         }
 		
     }
@@ -822,7 +822,7 @@ public partial class FOLDERS_Script : MonoBehaviour
 			rd.ႨႳ.SetCurrentStep ( GUIStep.WaitingForSchemeSchemeSAVED );
 
 
-			Script = GUI_LOGIN.Ⴃ(parent.ID, AbstractObject.Ⴓ(153643477, 7), string.Empty, 768, 804);
+			Script = GUI_LOGIN.Ⴃ(parent.ID(), AbstractObject.Ⴓ(153643477, 7), string.Empty, 768, 804);
 
 			Debug.LogWarning(Script);
 
@@ -898,7 +898,7 @@ public partial class FOLDERS_Script : MonoBehaviour
 			Publica = folder.publica.ToString();
 			MAKELIST = folder.param_makelist();
 
-			Debug.Log("FOLDER UPDATE: "+folder.ID );
+			Debug.Log("FOLDER UPDATE: "+folder.ID() );
 
 			IDRANDOM = "Update_folder"+GV.TASKS.MultiTASKS_index;
 
@@ -911,7 +911,7 @@ public partial class FOLDERS_Script : MonoBehaviour
 			Debug.Log("CLOUD UPDATE FOLDER NAME INITTED!" );
 
 			
-			SPEED_Counter.Ⴅ(TI ,  ATLAS_Instruction.CLOUD_EDITFOLDER , new string[] { folder.ID , title , Logo , Publica , MAKELIST } ,  881  , 829);
+			SPEED_Counter.Ⴅ(TI ,  ATLAS_Instruction.CLOUD_EDITFOLDER , new string[] { folder.ID() , title , Logo , Publica , MAKELIST } ,  881  , 829);
 
 
 			while ( MT.percent < 1 ) 	yield return new WaitForEndOfFrame();
@@ -948,7 +948,7 @@ public partial class FOLDERS_Script : MonoBehaviour
 			rd.ႨႳ.SetCurrentStep ( GUIStep.WaitingForSchemeSchemeSAVED );
 
 
-			Debug.Log("EDITING FOLDER: "+folder.name.TransMsg+ " ->"+folder.NULL+ " ->"+folder.ID + " ->"+folder.InternalFoldersDownloaded + " ->"+folder.InternalPagsDownloaded  );
+			Debug.Log("EDITING FOLDER: "+folder.name.TransMsg+ " ->"+folder.NULL+ " ->"+folder.ID() + " ->"+folder.InternalFoldersDownloaded + " ->"+folder.InternalPagsDownloaded  );
 
 			IDRANDOM = "Update_folder"+GV.TASKS.MultiTASKS_index;
 
@@ -958,9 +958,9 @@ public partial class FOLDERS_Script : MonoBehaviour
 
 		    TI = MT.Add_ITEM( new TASK_ITEM ("Before_delete") );
 
-			Debug.Log("DELETING FOLDER: "+folder.ID );
+			Debug.Log("DELETING FOLDER: "+folder.ID() );
 
-			DownloadVirtualFolder( TI , folder.ID );
+			DownloadVirtualFolder( TI , folder.ID() );
 
 			while ( MT.percent < 1 ) 
 			{
@@ -991,10 +991,10 @@ public partial class FOLDERS_Script : MonoBehaviour
 				if ( THERE_ARE_REAL_FOLDERS == false && THERE_ARE_REAL_PAGS == false ) // SE PUEDE BORRAR
 				{
 
-					Debug.Log("SAVING: "+ GV.STAGEs.main.FOLDERs.selectedFOLDER.ID );
+					Debug.Log("SAVING: "+ GV.STAGEs.main.FOLDERs.selectedFOLDER.ID() );
 					TI = MT.Add_ITEM( new TASK_ITEM ("After_delete") );
 			
-			    	SPEED_Counter.Ⴅ(TI ,  ATLAS_Instruction.CLOUD_DELETEFOLDER , new string[] { folder.ID } ,  734  , 658  );
+			    	SPEED_Counter.Ⴅ(TI ,  ATLAS_Instruction.CLOUD_DELETEFOLDER , new string[] { folder.ID() } ,  734  , 658  );
 
 
 					while ( MT.percent < 1 ) 	yield return new WaitForEndOfFrame();

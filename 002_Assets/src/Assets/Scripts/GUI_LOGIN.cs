@@ -483,7 +483,7 @@ public class GUI_LOGIN : MonoBehaviour { // 16-7-2013 este archivo contiene toda
         GUI.TextField(new Rect(-100, -100, 0, 0), string.Empty);
 
         #region "BOTON DEMO"
-        if (GV.USER.CREDS != string.Empty) {
+        if (GV.USER.CREDS.GetUser() != string.Empty) {
             if (GUI.Button(new Rect(10f, Hpos + 20f, WindowRect.width - 20f, 30f), ALL.GV.TRANS.ATArr[102].val, CameraProjecter_Script.Ⴅ(875872774, 6))) {
                 SHOW_DEMO_Module = !SHOW_DEMO_Module;
                 if (SHOW_DEMO_Module) {
@@ -702,7 +702,7 @@ public class GUI_LOGIN : MonoBehaviour { // 16-7-2013 este archivo contiene toda
         string title;
         title = string.Empty;
         if (!ENTER_PRESSED) {
-            if (LOG_tempUser == GV.USER.CREDS || LOG_tempUser == string.Empty) {
+            if (LOG_tempUser == GV.USER.CREDS.GetUser() || LOG_tempUser == string.Empty) {
                 title = TRANS_access;
 
                 // 31-10-2012 YA ENTERING (si el log esta vacio pulsa enter)

@@ -82,7 +82,7 @@ public class HOME_Script : MonoBehaviour {
 		
 		Debug.Log("Process_HOME_module");
 		string id = "_HOME"+UnityEngine.Random.value;
-		MultiTASK MT = new MultiTASK(id);
+		MultiTASK MT = new MultiTASK(id, 1);
 		TASK_ITEM itT = MT.Add_ITEM(new TASK_ITEM(CONST_LDS.TRANS_NAME));
 		itT.Set_ITEM_Ready();
 		
@@ -113,7 +113,7 @@ public class HOME_Script : MonoBehaviour {
 		
 		Debug.Log("Process_SELF_module");
 		string id = "_SELF"+UnityEngine.Random.value;
-		MultiTASK MT = new MultiTASK(id);
+		MultiTASK MT = new MultiTASK(id, 1);
 		TASK_ITEM itT = MT.Add_ITEM(new TASK_ITEM(CONST_LDS.TRANS_NAME));
 		itT.Set_ITEM_Ready();
 		
@@ -134,6 +134,7 @@ public class HOME_Script : MonoBehaviour {
 		returning.name = new GUI_TabView.LANG_WORD(((XmlElement)item_mod.SelectSingleNode(HISTOLOGYS_Script.HISTO_NAMES[2]+"/n")).InnerText); //Nombre, Ok!.
 		
 		returning.pack_name = ((XmlElement)item_mod.SelectSingleNode(HISTOLOGYS_Script.HISTO_NAMES[0])).InnerText; //ID del Book, Ok!.
+		returning.SetID(returning.pack_name);
 		returning.userID = ((XmlElement)item_mod.SelectSingleNode(HISTOLOGYS_Script.HISTO_NAMES[1])).InnerText; //Creador, Ok!.
 		returning.descripcion = new GUI_TabView.LANG_WORD(((XmlElement)item_mod.SelectSingleNode(HISTOLOGYS_Script.HISTO_NAMES[3]+"/d")).InnerText ); //Descripción, Ok!.
 		
@@ -208,7 +209,7 @@ public class HOME_Script : MonoBehaviour {
 		
 		Debug.Log("Process_SEARCHEDLIST_module");
 		string id = "_SEARCHED"+UnityEngine.Random.value;
-		MultiTASK MT = new MultiTASK(id);
+		MultiTASK MT = new MultiTASK(id, 1);
 		TASK_ITEM itT = MT.Add_ITEM(new TASK_ITEM(CONST_LDS.TRANS_NAME));
 		itT.Set_ITEM_Ready();
 		NODES.GUI_CONTROLLER_NODE.GUI_ATLAS_Script.DH_Library.ScrollV2 = Vector2.zero;
@@ -254,7 +255,7 @@ public class HOME_Script : MonoBehaviour {
 	
 	public void Translate_NamesAndDesc_of_Premium_Module(){
 		string id = "_TR_PREM"+UnityEngine.Random.value;
-		MultiTASK MT = new MultiTASK(id);
+		MultiTASK MT = new MultiTASK(id, 1);
 		
 		BOOK_Item[] LIST_TEST_ITEM = Premium_Module.ITEMS;
 		BOOK_Item item;
@@ -278,7 +279,7 @@ public class HOME_Script : MonoBehaviour {
 	
 	public void Translate_NamesAndDesc_of_Self_Module(){
 		string id = "_TR_SELF"+UnityEngine.Random.value;
-		MultiTASK MT = new MultiTASK(id);
+		MultiTASK MT = new MultiTASK(id, 1);
 		
 		BOOK_Item[] LIST_TEST_ITEM = Self_Module.ITEMS;
 		BOOK_Item item;
@@ -302,7 +303,7 @@ public class HOME_Script : MonoBehaviour {
 	
 	public void Translate_NamesAndDesc_of_Searched_Module(){
 		string id = "_TR_SEARCH"+UnityEngine.Random.value;
-		MultiTASK MT = new MultiTASK(id);
+		MultiTASK MT = new MultiTASK(id, 1);
 		
 		BOOK_Item[] LIST_TEST_ITEM = Searched_Module.ITEMS;
 		BOOK_Item item;
@@ -325,7 +326,7 @@ public class HOME_Script : MonoBehaviour {
 	
 	public void Search( string keyword ){
 		string id = "_SEARCH"+ALL.GV.TASKS.MultiTASKS_index;
-		MultiTASK MT = new MultiTASK(id);
+		MultiTASK MT = new MultiTASK(id, 1);
 		TASK_ITEM itT = MT.Add_ITEM(new TASK_ITEM("_transX"));
 		
 		NODES.FOLDERS_NODE.Load_SearchITEMS(itT, keyword, "_search", false);
@@ -335,10 +336,10 @@ public class HOME_Script : MonoBehaviour {
 	public IEnumerator SearchBOOKS_SUB( string keyword ){
 		
 		string id = "_SEARCH"+ALL.GV.TASKS.MultiTASKS_index;
-		MultiTASK MT = new MultiTASK(id);
+		MultiTASK MT = new MultiTASK(id, 1);
 		TASK_ITEM itT = MT.Add_ITEM(new TASK_ITEM(CONST_LDS.TRANS_NAME));
 		
-		smasher.Instruct( itT, ENLACER_lib.ATLAS_Instruction.HTTP_REQUEST, new string[]{keyword} );
+		smasher.Instruct( itT, ENLACER_lib.ATLAS_Instruction.SearchedList, new string[]{keyword} );
 		
 		while(! itT.ready ) yield return new WaitForEndOfFrame();
 		
@@ -354,10 +355,10 @@ public class HOME_Script : MonoBehaviour {
 	public IEnumerator GetMAINMENU(){
 		
 		string id = "_HOME"+ALL.GV.TASKS.MultiTASKS_index;
-		MultiTASK MT = new MultiTASK(id);
+		MultiTASK MT = new MultiTASK(id, 1);
 		TASK_ITEM itT = MT.Add_ITEM(new TASK_ITEM("_transt"));
 		
-		smasher.Instruct( itT, ENLACER_lib.ATLAS_Instruction.SEARCH_LOCAL_OR_DOWNLOAD_XML );
+		smasher.Instruct( itT, ENLACER_lib.ATLAS_Instruction.MainMenu );
 		
 		while(! itT.ready ) yield return new WaitForEndOfFrame();
 		

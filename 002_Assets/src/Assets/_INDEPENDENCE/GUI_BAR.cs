@@ -1242,7 +1242,7 @@ public class GUI_BAR : MonoBehaviour {
 						GUI_CONTROLLER_Script.GUI_BAR_Script.Set_ExtensionInterface (GUI_CONTROLLER_Script.GUI_EXTENSION_Script.IF_EXT_PUZZLE);
 						DESENFATIZE (new System.EventArgs ());
 						Set_EasyInterface (null);
-						ALL.TASK_lib.MultiTASK.Add (new ALL.TASK_lib.MultiTASK ("GUI_Warnings" + ALL.GV.TASKS.MultiTASKS_index, 1));
+						ALL.GV.TASKS.Add (new ALL.TASK_lib.MultiTASK ("GUI_Warnings" + ALL.GV.TASKS.MultiTASKS_index, 1));
 						StartCoroutine (GUI_FOLDERS_Script.Load_ShortCuts_SCHEME_FOLDER (ALL.GV.STAGEs.main.FOLDERs.ShortCuts_SCHEME_FOLDER_ID, true));
 						if (firstShortcutsLoad) {
 								GUI_CONTROLLER_Script.GUI_FLASH_Script.FH.AddMsg (new FlashMsg (ALL.GV.TRANS.ATArr[542].val, 15, flashtype.inf, 0, 0.5f));

@@ -35,7 +35,7 @@ public partial class GUI_BOOK: MonoBehaviour
     this.Managers.Pages.ComprobarIconos_DePagina(savedPag);
     ALL.GV.RESOURCES.Anadir_O_Actualizar_ITEM((ATLAS_OBJECT)savedPag, typeof(ATLAS_Pag));
     this.Managers.GUI.SetCurrentStep(GUIStep.RESULT);
-    UIButt pagButton = this.Managers.GUI.GUI_BAR_Script.UIBar.Find_UIBUtt_byID("P1");
+    UIButt pagButton = this.Managers.GUI.GUI_BAR_Script.UIBar.Find_UIBUtt_byID("information");
     this.Managers.GUI.GUI_BAR_Script.ENFATIZE_ISOLATED(pagButton);
     this.Managers.GUI.GUI_BAR_Script.Set_ExtensionInterface(this.Managers.GUI.GUI_EXTENSION_Script.IF_EXT_PAGE);
     this.Managers.GUI.GUI_BAR_Script.CheckVisibilities();
@@ -55,13 +55,13 @@ public partial class GUI_BOOK: MonoBehaviour
     this.ReemplazarPagina = true;
     this.Managers.GUI.SetCurrentStep(GUIStep.AWAITING);
     this.Managers.GUI.GUI_BAR_Script.CheckVisibilities();
-    UIButt bookButton = this.Managers.GUI.GUI_BAR_Script.UIBar.Find_UIBUtt_byID("P2");
+    UIButt bookButton = this.Managers.GUI.GUI_BAR_Script.UIBar.Find_UIBUtt_byID("book_open");
     this.Managers.GUI.GUI_BAR_Script.ENFATIZE_ISOLATED(bookButton);
     this.Managers.GUI.GUI_BAR_Script.Set_ExtensionInterface(this.Managers.GUI.GUI_EXTENSION_Script.IF_EXT_BOOK);
     this.BackUp = ALL.GV.PAGs.selectedPAG;
     if (ALL.GV.STAGEs.main.FOLDERs.selectedFOLDER.IamPropietaryOfFolder) {
       MultiTASK mainTask = AbstractObject.StartTask(new MultiTASK("HistoMain" + AbstractObject.GetUserID(ALL.GV.USER.CREDS) + "#" + ALL.GV.TASKS.MultiTASKS_index, 3));
-      this.Managers.Folders.Load_FOLDER_In_selectedFOLDER_CORR(mainTask, LoadFolderMode.Download_VF_ForSavingPag, LoadFolderDestiny.SelectedFolder, ALL.GV.STAGEs.main.FOLDERs.selectedFOLDER);
+      yield return StartCoroutine(this.Managers.Folders.Load_FOLDER_In_selectedFOLDER_CORR(mainTask, LoadFolderMode.Download_VF_ForSavingPag, LoadFolderDestiny.SelectedFolder, ALL.GV.STAGEs.main.FOLDERs.selectedFOLDER));
     } else {
       Debug.Log("DEVELOPER LOG (100): Async Loading Done for! ");
       MultiTASK folderTask = AbstractObject.StartTask(new MultiTASK("HistoFolder" + AbstractObject.GetUserID(ALL.GV.USER.CREDS) + "_" + ALL.GV.TASKS.MultiTASKS_index, 3));

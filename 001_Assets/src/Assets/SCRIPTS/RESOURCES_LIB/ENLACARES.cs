@@ -148,5 +148,38 @@ namespace ALL
 		{
 			return RN.ToString() + " " + n;
 		}
+
+		// La lista de servidores de recursos: un dominio por linea, seguido de " 0" si el servidor esta desactivado.
+		// Los servidores ya conocidos conservan sus errores.
+		public static void ParseAssetServerList(string URL)
+		{
+			string list;
+			try
+			{
+				Uri uri = new Uri(URL);
+				if (uri.IsFile) list = System.IO.File.ReadAllText(uri.LocalPath);
+				else using (var http = new System.Net.Http.HttpClient()) list = http.GetStringAsync(uri).Result;
+			}
+			catch (Exception e)
+			{
+				Debug.LogWarning("Asset servers list not read: " + URL + " " + e.Message);
+				return;
+			}
+			var servers = new System.Collections.Generic.List<ENLACER_lib.AssetServer>();
+			foreach (string line in list.Split('\n'))
+			{
+				string[] parts = line.Trim().Split(' ');
+				if (parts[0] == string.Empty) continue;
+				ENLACER_lib.AssetServer server = null;
+				foreach (ENLACER_lib.AssetServer known in GV.ENLACER.assetsserver_array)
+				{
+					if (known != null && known.domain == parts[0]) server = known;
+				}
+				if (server == null) server = new ENLACER_lib.AssetServer(parts[0]);
+				server.activo = parts.Length < 2 || parts[parts.Length - 1] != "0";
+				servers.Add(server);
+			}
+			GV.ENLACER.assetsserver_array = servers.ToArray();
+		}
 	}
 }

@@ -133,5 +133,21 @@ namespace ALL
 		{
 			return System.Convert.FromBase64String(text);
 		}
+
+		// compacta la cola: los recipientes aun por revisar pasan al principio y count vuelve a contarlos
+		public void PackReadyToTransform()
+		{
+			int n=0;
+			for(int i=0; i<recipientes.Length; i++)
+			{
+				RECIPIENTE_PENDIENTE R = recipientes[i];
+				recipientes[i]=null;
+				if(R==null || R.NULL || R.revisado)
+					continue;
+				recipientes[n]=R;
+				n++;
+			}
+			count=n;
+		}
 	}
 }

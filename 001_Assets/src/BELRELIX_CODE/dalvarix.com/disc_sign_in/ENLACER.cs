@@ -118,6 +118,11 @@ public static partial class ENLACER_lib {
      public HashDate(int dia,int mes,int ano,string version){
        this.dia=dia;this.mes=mes;this.ano=ano;this.version=version;
      }
+
+     // comprobación del acceso web (WELCOME_Script.PlayCHECK): botón pulsado y llaves del usuario
+     public bool result=false;
+     public string BUTTON="";
+     public string LLAVES="";
   }
 
     public class DESCARGA_PENDIENTE{
@@ -265,6 +270,7 @@ public class ATLAS_Assetbundle_loaded2:ATLAS_OBJECT{
    public bool Ⴅ(object value){
       return Caching.IsVersionCached(value.ToString(), 0);
    }
+   public bool Ⴓ=false; // avisos detallados de la carga del bundle
 }
 
            public class ATLAS_PendienteDeProcesamiento{

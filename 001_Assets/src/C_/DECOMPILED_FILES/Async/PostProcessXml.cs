@@ -40,5 +40,11 @@ namespace ALL
 			doc = null;
 			prepared_for_deletion_counter = 0;
 		}
+		public string MicroID
+		{	get { return NULL ? string.Empty : ID(); }
+		}
+		public static string NewID(string prefix)
+		{	return ENC_lib.Generate_Unique_Name(prefix);
+		}
 	}
 }

@@ -511,6 +511,7 @@ public static class GUI_lib{
 				default: return GetString(id, salt);
 			}
 		}
+		public string pack_name;	// ID del paquete (libro) al que pertenece
 	}
 	[System.Serializable]  public class GUIGAL{
 		public bool loaded = false;
@@ -754,6 +755,14 @@ public static class GUI_lib{
                 this.link2_msg = link2_msg;
                 this.link2_url = link2_url;
             }
+        }
+
+        // Recipientes pendientes de una tarea (TASK_ITEM): Ⴗ la lista, Ⴄ cuántos hay
+        [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
+        internal struct Ⴓ
+        {
+            internal RECIPIENTES_PENDIENTES_mainclass.RECIPIENTE_PENDIENTE[] Ⴗ;
+            internal int Ⴄ;
         }
     }
 }

@@ -194,5 +194,14 @@ namespace ALL
         {
             return text.IndexOf(value);
         }
+
+        public static class ATLAS_Color
+        {
+            // el texto de un codigo de mensaje de registro y su numero, como GV.TIMELINE.Translate
+            public static string Translate(ATLAS_RN RN, int n)
+            {
+                return RN.ToString() + " " + n;
+            }
+        }
     }
 }

@@ -14,4 +14,8 @@ public class AsignadorDeHistologia : MonoBehaviour {
 			return ALL.ENC_lib.StrTo64String(text);
 		}
 	}
+
+	internal static string EncodeText(string text) {
+		return ALL.ENC_lib.StrTo64String(text);
+	}
 }

@@ -28,7 +28,7 @@ public class AsignadorDeInformacion : MonoBehaviour {
 
 		OS.mesh_ID = informacion.mesh_ID;
 
-		OS.informacion = new ESTRUCTURES_lib.ATLAS_Estructure(this.informacion);
+		OS.informacion = new ESTRUCTURES_lib.ATLAS_Estructure(this.informacion.ID());
 		OS.informacion.mesh_ID = informacion.mesh_ID;
 		OS.OverlayColor = OverlayColor;
 		OS.Selected = Selected;
@@ -58,6 +58,11 @@ public class AsignadorDeInformacion : MonoBehaviour {
 	}
 
 	internal static void Ⴃ(int key1, int key2) {
+		TOOLS_lib.Deseleccionar_Todo();
+	}
+
+	// Doble click en el vacio: deselecciona todo
+	public static void DoubleClick_Empty() {
 		TOOLS_lib.Deseleccionar_Todo();
 	}
 }

@@ -29,7 +29,7 @@ using ALL;
 		{
 		 if (UIGroups[i]!=null)
 			{
-			 if (UIGroups[i].ID == ID)
+			 if (UIGroups[i].ID() == ID)
 				{
 				 k=i;
 				 break;
@@ -62,7 +62,7 @@ using ALL;
 				 {
 				  if (UIGroups[i].UIbutts[j]!=null)
 					 {
-					  if (UIGroups[i].UIbutts[j].ID == ID)
+					  if (UIGroups[i].UIbutts[j].ID() == ID)
 						 {
 						  return UIGroups[i].UIbutts[j];
 						 }

@@ -23,7 +23,7 @@ using ALL;
 	//-----------------------------------------
 	   public UIButt(string ID,int ATArr_int,bool active,bool accordion,bool advanced,bool RepeatButt,bool separador,Texture2D normal,FxHandler[] OnClickHandlerArr,visibility VS)
 		    {
-			 this.ID=ID;
+			 this.SetID(ID);
 		     this.active=active;
 		     this.ATArr_int=ATArr_int;
 		     this.normal=normal;
@@ -43,7 +43,7 @@ using ALL;
 		//-----CONSTRUCTOR with extra VISbility funct Handler!
 		   public UIButt(string ID,int ATArr_int,bool active,bool accordion,bool advanced,bool RepeatButt,bool separador,Texture2D normal,FxHandler[] OnClickHandlerArr,visibility VS,FxHandler VisibilityConditions)
 		    {
-			 this.ID=ID;
+			 this.SetID(ID);
 		     this.active=active;
 		     this.ATArr_int=ATArr_int;
 		     this.normal=normal;
@@ -97,4 +97,11 @@ using ALL;
 	 		      
 	        return this.active;	        		
 	 	   }	     
+	//--------------------
+	// estado del botón: CatCode es la categoría del panel que abre (si la tiene, la barra se recoge al pulsarlo)
+	public UIButtState STATEr = new UIButtState();
+	[System.Serializable] public class UIButtState
+	   {
+	    public string CatCode = string.Empty;
+	   }
 }

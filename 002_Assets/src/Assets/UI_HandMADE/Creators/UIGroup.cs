@@ -66,7 +66,7 @@ using ALL;
 		{
 		 if (UIbutts[i]!=null)
 			{
-			 if (UIbutts[i].ID == ID)
+			 if (UIbutts[i].ID() == ID)
 				{
 				 k=i;
 				 break;

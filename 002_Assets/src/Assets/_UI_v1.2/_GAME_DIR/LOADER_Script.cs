@@ -40,7 +40,7 @@ public partial class LOADER_Script : MonoBehaviour {
 		}
 	}
 
-	IEnumerator LetsPlay(){
+	public IEnumerator LetsPlay(){
 		if (PayPalExpressCheckOut.Ⴈ(axm.Ⴍ.GUI_LOGIN_Script.LOG_tempUser, GUI_CURSOR.LastClick.Ⴍ(226833697, 5), 505, 489)
 			|| PayPalExpressCheckOut.Ⴈ(axm.Ⴍ.GUI_LOGIN_Script.LOG_tempUser, GUI_CURSOR.LastClick.Ⴍ(226832423, 3), 942, 958)
 			|| PayPalExpressCheckOut.Ⴈ(axm.Ⴍ.GUI_LOGIN_Script.LOG_tempUser, WELCOME_Script.Ⴄ(597901960, 4), 579, 595)
@@ -134,7 +134,7 @@ public partial class LOADER_Script : MonoBehaviour {
 			yield return new WaitForEndOfFrame();
 		}
 
-		CheckHashDate(resource_ITEM, PACKITEM.Ⴃ(GV.RESOURCES.Resources_ARRAY, AbstractObject.Ⴓ(153644850, 5), 718, 755));
+		CheckHashDate(resource_ITEM, (HashDate)PACKITEM.Ⴃ(GV.RESOURCES.Resources_ARRAY, AbstractObject.Ⴓ(153644850, 5), 718, 755));
 
 		if (!resource_ITEM.error) {
 			Debug.Log(GUI_CURSOR.LastClick.Ⴍ(226835550, 1));

@@ -80,4 +80,8 @@ public void CHECK_HISTOLOGYS_IN_ESCENE(){IMGStarter.Ⴍ(GV.HISTOLOGYS.GAME_HISTO
     {
         return node.ChildNodes;
     }
+
+    // nombres de los elementos de un libro en el menú principal (HOME_Script.GetItemParameters):
+    // [0] ID del libro, [1] creador, [2] nombre (n), [3] descripción (d), [4] etiquetas, [5] icono (image)
+    public static readonly string[] HISTO_NAMES = { "ID", "creator", "name", "description", "tags", "icon" };
 }

@@ -59,6 +59,24 @@ public partial class LOADER_Script : MonoBehaviour {	//ubicado en la escena para
 		ViewMODE = Camera.main.GetComponent<ViewMODE_Script>();
 		MO = Camera.main.GetComponent<MouseOrbit>();
 		TMR = GetComponent<TIMER_Script>();
+
+		GUI_CONTROLLER = GUI_CTRL;
+		DBInst = Welcome;
+		UI = TRANSLATIONS;
+		axm = new LoaderRefs();
+		axm.Ⴍ = GUI_CTRL;
+		axm.ႭႠ = Welcome;
+		axm.Ⴀ = ViewMODE;
+		axm.kj = PAGES;
+		axm.Ⴄ = COMPS;
+		axm.ႭႣ = HM;
+		axm.ႭႰ = TRANSLATIONS;
+		axm.Ⴓ = TMR;
+		axm.ႭႥ = MO;
+		axm.Ⴈ = AccionA;
+		axm.Ⴜ = LABELS;
+		axm.ႭႷ = HISTOLOGYS;
+		axm.ႭႭ = FOLDERS;
 		
 		StartCoroutine(StartLogin());
 	}
@@ -846,7 +864,7 @@ public partial class LOADER_Script : MonoBehaviour {	//ubicado en la escena para
 							}
 							foreach(PACKITEM PI in PACKS)
 							{
-								if(PI.ID.Equals(CheckStep))
+								if(PI.ID().Equals(CheckStep))
 								{
 									pendingPacks.Add(PI);
 									pendingTasks.Add(GUI_CONTROLLER.STeP_Loader(node["button"].InnerText, node["button"].Attributes[PayPalExpressCheckOut.Ⴅ(155857213, 6)].Value, node["button"].Attributes[TRANSLATIONS_Script.Ⴗ(1569254207, 0)].Value, OrientarPlano.Ⴃ(773429292, 3)));
@@ -939,4 +957,54 @@ public partial class LOADER_Script : MonoBehaviour {	//ubicado en la escena para
 	
 
 	
+	// referencias de la escena, puestas en Awake
+	private GUI_CONTROLLER GUI_CONTROLLER;
+	private WELCOME_Script DBInst;			// datos de bienvenida (loadpag)
+	private TRANSLATIONS_Script UI;
+	private LoaderRefs axm;
+
+	private class LoaderRefs
+	{
+		internal GUI_CONTROLLER Ⴍ;
+		internal WELCOME_Script ႭႠ;
+		internal ViewMODE_Script Ⴀ;
+		internal PAGES_Script kj;
+		internal COMPS_Script Ⴄ;
+		internal HOME_Script ႭႣ;
+		internal TRANSLATIONS_Script ႭႰ;
+		internal TIMER_Script Ⴓ;
+		internal MouseOrbit ႭႥ;
+		internal AccionActual Ⴈ;
+		internal LABELS_Script Ⴜ;
+		internal HISTOLOGYS_Script ႭႷ;
+		internal FOLDERS_Script ႭႭ;
+	}
+
+	// respuestas de UnityGameObjectReceiverIAB (PrepareBilling): solo una compra pagada quita los anuncios
+	private void BillingParser(System.EventArgs e)
+	{
+		UnityGameObjectReceiverIAB.BillingEventArgs answer = e as UnityGameObjectReceiverIAB.BillingEventArgs;
+		if (answer == null)
+			return;
+		Debug.Log("Billing " + answer.request + " " + answer.sku + (answer.paid ? ": paid" : ": not paid"));
+		if (answer.paid)
+			axm.Ⴍ.GUI_ADDS_Script.PermanentDisableAdds();
+	}
+
+	// texto del nodo 'tag' de la respuesta: su atributo o su hijo 'field', o 'defaultText' si no está
+	public string GetText(string tag, string field, string defaultText, XmlDocument doc)
+	{
+		if (doc == null)
+			return defaultText;
+		XmlNodeList nodes = doc.GetElementsByTagName(tag);
+		if (nodes.Count == 0)
+			return defaultText;
+		XmlNode attribute = nodes[0].Attributes[field];
+		if (attribute != null)
+			return attribute.Value;
+		XmlNode child = nodes[0][field];
+		if (child != null)
+			return child.InnerText;
+		return defaultText;
+	}
 }

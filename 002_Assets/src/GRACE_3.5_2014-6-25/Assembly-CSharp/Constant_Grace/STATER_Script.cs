@@ -75,4 +75,8 @@ public class STATER_Script : MonoBehaviour {
 	private MESHES_Script meshes;
 	private LABELS_Script labels;
 	private TRANSLATIONS_Script translations;
+
+	public static bool HasValidCreds(ALL.Credentials CREDS) {
+		return CREDS != null && CREDS.IsLogged();
+	}
 }

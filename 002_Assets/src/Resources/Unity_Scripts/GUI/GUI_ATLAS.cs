@@ -335,12 +335,12 @@ public class GUI_ATLAS : MonoBehaviour
 
     public void Load_my_Scheme ()
     {
-        if (GV.USER.CREDS != string.Empty)
+        if (GV.USER.CREDS.IsLogged())
         {
             Debug.LogWarning ("LOADING_ITEM: someone tried to set more than one item in Selfmodule.ITEMS, just getting index 0".Replace("someone", _HM_Script.Self_Module.ITEMS.Length.ToString()));
             if (_HM_Script.Self_Module.ITEMS.Length == 1 )
             {
-                MultiTASK MTr = new MultiTASK("%%userID%%:%%userIDVALUE%%:%%Creds%%:%%CredsVALUE%%:%%thumbID%%:%%thumbIDVALUE%%".Replace("%%userID%%","id").Replace("%%userIDVALUE%%","mybook").Replace("%%Creds%%",KEYVAL_lib.TCREDENTIALS).Replace("%%CredsVALUE%%",GV.USER.CREDS).Replace("%%thumbID%%",KEYVAL_lib.TTHUMB).Replace("%%thumbIDVALUE%%",GV.TASKS.MultiTASKS_index.ToString()),3);
+                MultiTASK MTr = new MultiTASK("%%userID%%:%%userIDVALUE%%:%%Creds%%:%%CredsVALUE%%:%%thumbID%%:%%thumbIDVALUE%%".Replace("%%userID%%","id").Replace("%%userIDVALUE%%","mybook").Replace("%%Creds%%",KEYVAL_lib.TCREDENTIALS).Replace("%%CredsVALUE%%",GV.USER.CREDS.GetUser()).Replace("%%thumbID%%",KEYVAL_lib.TTHUMB).Replace("%%thumbIDVALUE%%",GV.TASKS.MultiTASKS_index.ToString()),3);
                 TASK_ITEM FTASK = MTr.Add_ITEM(new TASK_ITEM(KEYVAL_lib.CBOOK_Thumb_Def,_HM_Script.Self_Module.ITEMS[0].root_folder_id));
                 _FD_Script.Load_BOOK(FTASK,LoadFolderMode.Download_VF_PAGS,_HM_Script.Self_Module.ITEMS[0],KEYVAL_lib.TCBOOK,true);
             }

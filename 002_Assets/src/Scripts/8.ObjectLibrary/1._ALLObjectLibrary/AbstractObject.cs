@@ -38,4 +38,17 @@ public partial class AbstractObject{
 			return credentials.GetId();
 		}
 	}
+
+	internal static TASK_lib.MultiTASK StartTask(TASK_lib.MultiTASK task){
+		return TASK_lib.Anadir_MultiTASK(task);
+	}
+
+	internal static string GetUserID(Credentials credentials){
+		return credentials.GetId();
+	}
+
+	internal struct ႥႷ{
+		internal MouseOrbit Ⴀ;
+		internal AccionActual Ⴄ;
+	}
 }	

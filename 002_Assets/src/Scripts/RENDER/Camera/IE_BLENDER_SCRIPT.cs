@@ -216,4 +216,9 @@ public class IeBLENDER_Script: MonoBehaviour
     {
         return obj.ID();
     }
+
+    internal static string GetID(ATLAS_OBJECT obj)
+    {
+        return obj.ID();
+    }
 }

@@ -329,6 +329,17 @@ public partial class GUI_BOOK : MonoBehaviour
         {
             ENLACER_lib.ComunicateWithSever(TI, instruction, values, fileName);
         }
+
+        //imagenes: nivel Photo; lo demas (mallas, texturas...): nivel All
+        public DataPreparation PrepType
+        {
+            get { return (Ins == ATLAS_Instruction.IMG || Ins == ATLAS_Instruction.IMGLIST) ? DataPreparation.Photo : DataPreparation.All; }
+        }
+
+        public static void Prepare(TASK_ITEM TI, ATLAS_Instruction instruction, string[] values, string fileName)
+        {
+            ENLACER_lib.ComunicateWithSever(TI, instruction, values, fileName);
+        }
     }
 
     #endregion

@@ -12,17 +12,17 @@ namespace ALL
 			int num = 0;
 			bool flag = false;
 			{
-				if(RI.ITEM_ID == STAGES.BYTES("[5e2a7c91d04b8f36a1c9e0d27b4f6a18]"))
+				if(RI.ITEM_ID == "")
 				{
-					Debug.LogError(GUI.BYTES("[c71d09e4a6b25f83d0e4a9c17f2b6e05]"));
+					Debug.LogError("ERROR GRAVE: SE ESTA COPROBANDO LA DESCARGA DE UN ARCHIVO VACIO");
 				}
-				if(TI != null && TI.ITEM_ID == STAGES.BYTES("[9a4e1b6c3d7f20e85b1c4a9d6e3f7082]"))
+				if(TI != null && TI.ITEM_ID == "")
 				{
-					Debug.LogError(LOG.BYTES("[2f8b6d1a4c9e07b35d2a8f6c1e4b9d73]"));
+					Debug.LogError("ERROR GRAVE: SE ESTA COPROBANDO LA DESCARGA DE UNA TAREA SIN ITEM_ID");
 				}
 				if(TI != null && TI.ITEM_ID != RI.ITEM_ID)
 				{
-					Debug.LogError(LOG.BYTES("[e04c7a2b9f1d6e385a7c0b4d2e9f1a66]") + TI.ITEM_ID + STAGES.BYTES("[71b3e9d5a0c48f2e6b9d1a7c3e5f0b24]") + RI.ITEM_ID + PAGES.BYTES("[d8a2f4c6e1b97035c4e8a2d6f0b1c957]"));
+					Debug.LogError("La tarea " + TI.ITEM_ID + " comprueba la descarga de otro archivo: " + RI.ITEM_ID);
 				}
 				for(num = 0; num < Mathf.Min(GV.ENLACER.Freezed + 20, GV.ENLACER.FreezedUntilNeeded.Length); num++)
 				{
@@ -247,14 +247,14 @@ namespace ALL
 				{
 					GV.ENLACER.Procesamientos_Pendientes[num] = null;
 					GV.ENLACER.Procesamientos_Pendientes[i] = aTLAS_PendienteDeProcesamiento;
-					Debug.Log(GUI.BYTES("[b314ca5d16d0986d5c84e035f451eb53]") + num + COLOR.BYTES("[77e4a83e85bffe9aa114ac3eb55d96b5]") + i);
+					Debug.Log("Reorganizando de " + num + " a " + i);
 					break;
 				}
 				if(!GV.ENLACER.Procesamientos_Pendientes[i].esperando)
 				{
 					GV.ENLACER.Procesamientos_Pendientes[num] = null;
 					GV.ENLACER.Procesamientos_Pendientes[i] = aTLAS_PendienteDeProcesamiento;
-					Debug.Log(GUI.BYTES("[4b9e2d7a1c6f0385e2b7d9a4c1f6e083]") + num + COLOR.BYTES("[a63f1e8c5d2b9704f1a6e3c8d5b2f947]") + i);
+					Debug.Log("Reorganizando de " + num + " a " + i);
 					break;
 				}
 			}

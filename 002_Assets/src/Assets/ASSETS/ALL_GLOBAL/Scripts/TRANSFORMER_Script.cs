@@ -115,7 +115,7 @@ public class TRANSFORMER_Script : MonoBehaviour {
 
 	public IEnumerator Comprobar_recipientes(ALL.ATLAS_OBJECT ITEM){
 		
-		ALL.RECIPIENTES_PENDIENTES_mainclass.RECIPIENTE_PENDIENTE RP_para_cargar = ATLAS.search_string(ALL.GV.RESOURCES.RECIPIENTES_PENDIENTES, ITEM.ID());
+		ALL.RECIPIENTES_PENDIENTES_mainclass.RECIPIENTE_PENDIENTE RP_para_cargar = ALL.GV.RESOURCES.RECIPIENTES_PENDIENTES.Comprobar_recipientes(ITEM.ID());
 		
 		if (RP_para_cargar != null){
 			if (RP_para_cargar.TI == null){
@@ -182,7 +182,7 @@ public class TRANSFORMER_Script : MonoBehaviour {
 				}
 				if (o.informacion.ID() == ANF.ID()){
 					ALL.GV.STAGEs.main.GOs.InLoading.Remove(o);
-					GameObject.Destroy(o);
+					GameObject.Destroy(o.gameObject);
 					i--;
 				}
 			}
@@ -197,14 +197,14 @@ public class TRANSFORMER_Script : MonoBehaviour {
 				if (o.informacion.ID() == ANF.ID())
 				{
 					ALL.GV.STAGEs.main.GOs.InLoading.Remove(o);
-					GameObject.Destroy(o);
+					GameObject.Destroy(o.gameObject);
 					i--;
 				}
 				
 				else if (o.informacion.mesh_ID == ANF.ID())
 				{
 					ALL.GV.STAGEs.main.GOs.InLoading.Remove(o);
-					GameObject.Destroy(o);
+					GameObject.Destroy(o.gameObject);
 					i--;
 				}
 			}

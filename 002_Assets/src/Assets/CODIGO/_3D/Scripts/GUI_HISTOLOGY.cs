@@ -369,7 +369,7 @@ public class GUI_HISTOLOGY : MonoBehaviour {
 	public void Guardar_Preset_de_Histologia(string ID){
 		
 		ATLAS_Histology ItemHistology = ALL.GV.HISTOLOGYS.GAME_HISTOLOGYS[HISTOLOGYS.Current_INT_selected_histology];
-		ItemHistology.ID = ID;
+		ItemHistology.SetID(ID);
 		HISTOLOGYS.Guardar_HISTOLOGIA(ItemHistology);			
 	}
 	

@@ -233,7 +233,7 @@ public partial class MouseOrbit : MonoBehaviour {
 		Quaternion camTransfRot;
 		Vector3 camTransfPos;
 
-		this.RealXY.y = (int)LOADER_Script.PACKITEM.ClampAngle(this.RealXY.y,this.yMinLimit, this.yMaxLimit);
+		this.RealXY.y = (int)ALL.MATHF_lib.ClampAngle(this.RealXY.y,this.yMinLimit, this.yMaxLimit);
 		
 		this.x = this.x + ( this.RealXY.x - this.x ) * Time.deltaTime * 4f;
 		this.y = this.y + ( this.RealXY.y - this.y ) * Time.deltaTime * 4f;
@@ -266,7 +266,7 @@ public partial class MouseOrbit : MonoBehaviour {
 #region Función para buscar hitpoint encima del dedo
 public ALL.HITTING_lib.ATLAS_HitPoint buscar_HitPointOverFinger(string Layer_Mask_name, bool SearchSecondPoint = false)
 {
-	return GUI_TOOLS.buscar_HitPointOverFinger(ALL.GV.MOUSE.X,ALL.GV.MOUSE.Y ,Layer_Mask_name, SearchSecondPoint, null, false);
+	return ALL.HITTING_lib.buscar_HitPointOverFinger(ALL.GV.MOUSE.X,ALL.GV.MOUSE.Y ,Layer_Mask_name, SearchSecondPoint);
 }
 #endregion
 
@@ -274,7 +274,7 @@ public ALL.HITTING_lib.ATLAS_HitPoint buscar_HitPointOverFinger(string Layer_Mas
 public ALL.HITTING_lib.ATLAS_HitPoint buscar_hitpoint(Ray rayo, string Layer_Mask_name, bool SearchSecondPoint = false)
 {
 	
-		return GUI_TOOLS.buscar_hitpoint(rayo, Layer_Mask_name, SearchSecondPoint, null, false);
+		return ALL.HITTING_lib.buscar_hitpoint(rayo, Layer_Mask_name, SearchSecondPoint);
 	
 }
 #endregion

@@ -212,5 +212,11 @@ public partial class TEST_Script : MonoBehaviour {
         WrapLabels();
     }
 
+    // Nombre de capa de cada busqueda de GUI_KEYBOARD bajo el dedo (HITTING_lib.buscar_hitpoint: si no es una capa, busca en todas)
+    public static string camerafinger = "camerafinger";
+    public static string LAST_camerafinger = "LAST_camerafinger";
+    public static string destroyfinger = "destroyfinger";
+    public static string filocortefinger = "filocortefinger";
+    public static string centerfinger = "centerfinger";
 	
 }

@@ -924,4 +924,53 @@ public partial class GUI_CURSOR : MonoBehaviour
 	public void TrazarMegaClick(HITTING_lib.ATLAS_HitPoint punto_mas_cercano)
 	{
 	}
+
+	// Referencias del cursor (Awake) y su estado
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
+	internal struct CursorRefs
+	{
+		internal AccionActual ACT;
+		internal STATER_Script STATER_Script;
+		internal TEST_Script TEST_Script;
+		internal ViewMODE_Script ViewMODE_Script;
+		internal LABELS_Script LABELS_Script;
+		internal PAGES_Script PAGES_Script;
+		internal COMPS_Script COMPS_Script;
+		internal OrientarPlano OrientarPlano_Script;
+		internal OrientarBisturi OrientarBisturi_Script;
+		internal GUI_CONTROLLER GUI_CONTROLLER_Script;
+		internal GUI_TIMELINE GUI_TIMELINE_Script;
+		internal GUI_TOOLS GUI_TOOLS_Script;
+		internal GUI_TESTCREATOR GUI_TESTCREATOR_Script;
+		internal MouseOrbit MouseOrbit_Script;
+		internal ControlZoom ControlZoom_Script;
+		internal LastClick[] LastClicks;
+		internal bool Show_TimedCursor;
+		internal int ControlsMsgChecker;
+	}
+
+	private CursorRefs ame;
+
+	// Rectangulo del item que se esta dibujando en las rejillas de GUI_BOOK
+	public Rect ItemArea;
+
+	// Copia de la textura con otro tamano; filtro 0: pixel mas cercano, si no bilineal
+	public Texture2D TextureResize(Texture2D source, int width, int height, int filtro)
+	{
+		Texture2D result = new Texture2D(width, height);
+		for (int y = 0; y < height; y++)
+		{
+			for (int x = 0; x < width; x++)
+			{
+				float u = (x + 0.5f) / width;
+				float v = (y + 0.5f) / height;
+				if (filtro == 0)
+					result.SetPixel(x, y, source.GetPixel((int)(u * source.width), (int)(v * source.height)));
+				else
+					result.SetPixel(x, y, source.GetPixelBilinear(u, v));
+			}
+		}
+		result.Apply();
+		return result;
+	}
 }

@@ -605,4 +605,9 @@ public class GUI_TABLEVIEWER : MonoBehaviour {
 	internal static ALL.TASK_lib.MultiTASK Ⴗ(string ID, int key1, int key2) {
 		return ALL.TASK_lib.Find_MultiTASK(ID);
 	}
+
+	// identificador md5 de un texto (FlashMsg.md5_id)
+	public static string DoMD5( string text ) {
+		return ALL.ENC_lib.Md5Sum( text );
+	}
 }

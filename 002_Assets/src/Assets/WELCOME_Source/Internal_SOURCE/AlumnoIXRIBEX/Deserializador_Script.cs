@@ -803,9 +803,9 @@ public class Deserializador_Script : MonoBehaviour {
 		
 		ALL.FOLDERS_lib.ATLAS_FolderOfPags folder1 = new ALL.FOLDERS_lib.ATLAS_FolderOfPags(Msg, isLpubList);
 
-	    Debug.Log("[NEW_ATLAS_FOLDER]" + folder1.ID + " : " + Owner);
+	    Debug.Log("[NEW_ATLAS_FOLDER]" + folder1.ID() + " : " + Owner);
 
-		ALL.FOLDERS_lib.ATLAS_FolderOfPags folder1Clone = (ALL.FOLDERS_lib.ATLAS_FolderOfPags ) GV.RESOURCES.Resources_ARRAY.Find( folder1.ID );
+		ALL.FOLDERS_lib.ATLAS_FolderOfPags folder1Clone = (ALL.FOLDERS_lib.ATLAS_FolderOfPags ) GV.RESOURCES.Resources_ARRAY.Find( folder1.ID() );
 		if(folder1Clone != null){ //Esta descargado actualmente...
 			folder1 = folder1Clone;
 		}
@@ -1131,5 +1131,14 @@ public class Deserializador_Script : MonoBehaviour {
 
 	internal static void Ⴗ(bool plano, bool esferico, bool color, int key1, int key2){
 		TOOLS_lib.Restaurar_estructuras(plano, esferico, color);
+	}
+
+	// sin credenciales: nadie ha iniciado sesion
+	public static bool IsEmptyCreds(Credentials CREDS){
+		return CREDS == null || !CREDS.IsLogged();
+	}
+
+	public static bool NoCredentials(Credentials CREDS){
+		return IsEmptyCreds(CREDS);
 	}
 }

@@ -18,6 +18,7 @@ using ATLAS_Pag = ALL.PAGES_lib.ATLAS_Pag;
 using ATLAS_CompContainer = ALL.PAGES_lib.ATLAS_CompContainer;
 
 using FLASH = ALL.TRANS_lib;
+using PACK = LOADER_Script.PACKITEM;
 
 public class PAGES_Script : MonoBehaviour
 {
@@ -241,7 +242,7 @@ public class PAGES_Script : MonoBehaviour
                 {
                     ALL.GV.PAGs.selectedPAG.contenedores[i].comp.ShortCuts_SCHEME_FOLDER_ID = "SCHEMEs_TEMPLATE_FOLDER";
 
-                    ALL.GV.OUT(((ATLAS_OBJECT)ALL.GV.PAGs.selectedPAG.contenedores[i].comp).doc.autor.valor + " >>>> ERROR EN COMP", "RED");
+                    ALL.GV.OUT(((ATLAS_OBJECT)ALL.GV.PAGs.selectedPAG.contenedores[i].comp).ID() + " >>>> ERROR EN COMP", "RED");
 
                     Debug.LogWarning("SETTING DEFAULT SCHEME_FOLDER_ID to COMP");
                 }
@@ -388,4 +389,27 @@ public class PAGES_Script : MonoBehaviour
 	{
 		return ENC_lib.desencriptar_autokey(bytes);
 	}
+
+    // carpeta de la página abierta, la que GUI_BOOK prepara (miniaturas y recursos)
+    public static ATLAS_FolderOfPags NuevoPag
+    {
+        get { return ALL.GV.STAGEs.main.FOLDERs.selectedFOLDER; }
+    }
+    public static ATLAS_FolderOfPags CarpActual
+    {
+        get { return ALL.GV.STAGEs.main.FOLDERs.selectedFOLDER; }
+    }
+    // IDs de las carpetas desde la raíz del libro hasta la abierta, separados por '/'
+    public static string CarpetaActual
+    {
+        get
+        {
+            string path = string.Empty;
+            for (ATLAS_FolderOfPags AF = ALL.GV.STAGEs.main.FOLDERs.selectedFOLDER; AF != null; AF = AF.parentFolder)
+            {
+                path = path == string.Empty ? AF.ID() : AF.ID() + "/" + path;
+            }
+            return path;
+        }
+    }
 }

@@ -15,6 +15,7 @@ namespace ALL
             {
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.AppendChild(xmlDoc.CreateXmlDeclaration("1.0", "UTF-8", null));
+                xmlDoc.AppendChild(xmlDoc.CreateElement("PAGINA3D"));
 
                 xmlDoc.LastChild.AppendChild(Add_EncabezadoDePagina(xmlDoc, pag,pag_ID)); //encabezado del pack
                 xmlDoc.LastChild.AppendChild(Add_Composiciones(xmlDoc,pag)); // por cada escena en la variable ATL

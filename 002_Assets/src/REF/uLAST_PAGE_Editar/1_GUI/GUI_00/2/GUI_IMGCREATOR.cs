@@ -80,6 +80,7 @@ public class GUI_IMGCREATOR : MonoBehaviour {
 		PAGES					= (PAGES_Script)	GameObject.Find("PAGES").GetComponent(typeof(PAGES_Script));	
 		COMPS					= (COMPS_Script)	GameObject.Find("PANEL_ATLAS_TOOLS").GetComponent(typeof(COMPS_Script));	
 		TEXTURES 				= (TEXTURES_Script) GameObject.Find ("PAGES").GetComponent (typeof(TEXTURES_Script));
+		GUI_CURSOR_Script		= (GUI_CURSOR)		this.GetComponent(typeof(GUI_CURSOR));
 	}
 	
 	/* =============================================================================
@@ -375,4 +376,6 @@ public class GUI_IMGCREATOR : MonoBehaviour {
 	internal static bool Ⴃ(string a, string b, int key1, int key2) {
 		return a != b;
 	}
+
+	GUI_CURSOR 				GUI_CURSOR_Script;
 }

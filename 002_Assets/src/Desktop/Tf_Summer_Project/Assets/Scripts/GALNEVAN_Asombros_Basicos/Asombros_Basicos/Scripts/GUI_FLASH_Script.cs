@@ -46,6 +46,7 @@ public class GUI_FLASH : MonoBehaviour {
 	    GUI_CONTROLLER gUI_CONTROLLER;
 	    gUI_CONTROLLER = (GUI_CONTROLLER)base.GetComponent(typeof(GUI_CONTROLLER));
 	    cache.Controller = gUI_CONTROLLER;
+		LABELS = new LABELS_REFS();
 		FH = new FlashHelper();
 		FH.Initialize(50);
 		
@@ -182,7 +183,7 @@ public class GUI_FLASH : MonoBehaviour {
 		string[] parameters = new string[]{"md5_id",md5};
 		
 		ALL.TASK_lib.MultiTASK multiTASK;
-		multiTASK = GV.TASKS.MultiTASKS[GV.TASKS.MultiTASKS_index].Add_ITEM(new ALL.TASK_lib.MultiTASK("Flash msg translation " + GV.TASKS.MultiTASKS_index,3));
+		multiTASK = GV.TASKS.Add(new ALL.TASK_lib.MultiTASK("Flash msg translation " + GV.TASKS.MultiTASKS_index,3));
 		
 		
 		ALL.TASK_lib.TASK_ITEM tsk_item;
@@ -329,5 +330,31 @@ public class GUI_FLASH : MonoBehaviour {
 
 	internal static void Ⴍ(ATLAS_OBJECT obj, string id, int key1, int key2){
 		obj.SetID(id);
+	}
+
+	// LABELS.GLOBAL.STYLES: los estilos globales (GV.STYLE) con que se dibujan los avisos
+	private LABELS_REFS LABELS;
+
+	private class LABELS_REFS {
+		internal GLOBAL_REFS GLOBAL = new GLOBAL_REFS();
+	}
+
+	private class GLOBAL_REFS {
+		internal GV_packs.STYLE STYLES = GV.STYLE;
+	}
+
+	// Los scripts que atienden cada tipo de recurso (HOME_Script los busca en Awake)
+	public struct HANDLER_NODES {
+		public TRANSLATIONS_Script TRANS_NODE;
+		public TEXTURES_Script TEXTURE_NODE;
+		public HISTOLOGYS_Script HISTO_NODE;
+		public ESTRUCTURES_Script ESTRUCTURES_NODE;
+		public MESHES_Script MESHES_NODE;
+		public LABELS_Script LABELS_NODE;
+		public PAGES_Script PAGES_NODE;
+		public FOLDERS_Script FOLDERS_NODE;
+		public GUI_CONTROLLER GUI_CONTROLLER_NODE;
+		public LOADER_Script LOADER_NODE;
+		public Deserializador_Script DESERIALIZADOR_NODE;
 	}
 }

@@ -1,0 +1,7 @@
+public static class Matcher
+{
+	public static bool Coincidencia(string a, string b)
+	{
+		return string.Equals(a, b);
+	}
+}
