@@ -869,6 +869,8 @@ public class GUI_INFORMACION : MonoBehaviour {
             TitleGC.text = AC.descripcion.TransMsg;
 
             AC.rect_descripcion.height = GUI_Ctrl.GUI_TRANSEDITOR_Script.TextArea_CalcHeight(AC.descripcion, Style_Descripcion, wTotal);
+            Subtitle_Height = AC.rect_subtitle.height;
+            Descripcion_Height = AC.rect_descripcion.height;
 
         if (AC.subtitle.FullMsg != "" || Editable) {
             AC.rect_descripcion.y += 5;
