@@ -63,3 +63,44 @@ namespace ATLAS.Tests
 		}
 	}
 }
+
+namespace ATLAS.Tests
+{
+	// The request and cache encodings ENLACER_lib and PAGCREATION rest on.
+	public class EncodingTests
+	{
+		[Fact]
+		public void EncryptedBase64DecryptsBackToTheText()
+		{
+			string b64 = ENC_lib.EncryptAndConverToBase64("usuario|clave ñ");
+			Assert.NotEqual("usuario|clave ñ", b64);
+			Assert.Equal("usuario|clave ñ", ENC_lib.FromToBase64AndDecrypt(b64));
+		}
+
+		[Fact]
+		public void ClzfCompressesRepeatedXmlAndRestoresItExactly()
+		{
+			byte[] xml = System.Text.Encoding.UTF8.GetBytes(string.Concat(System.Linq.Enumerable.Repeat("<ESTRUCTURA><ID>corazon</ID></ESTRUCTURA>", 40)));
+			byte[] packed = ENC_lib.CLZF2.Compress(xml);
+			Assert.True(packed.Length < xml.Length / 4);
+			Assert.Equal(xml, ENC_lib.CLZF2.Decompress(packed));
+		}
+	}
+
+	// The progress every loading bar and wait loop reads.
+	public class TaskProgressTests
+	{
+		[Fact]
+		public void MultiTaskPercentCountsReadyItemsOnce()
+		{
+			var task = new TASK_lib.MultiTASK("LOAD_TEST", 1);
+			task.Add_ITEM(new TASK_lib.TASK_ITEM("a"));
+			task.Add_ITEM(new TASK_lib.TASK_ITEM("b"));
+			task.Set_ITEM_Ready("a");
+			task.Set_ITEM_Ready("a");
+			Assert.Equal(0.5f, task.percent);
+			task.Set_ITEM_Ready("b");
+			Assert.Equal(1f, task.percent);
+		}
+	}
+}
